@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to CSLuaComponent.
+/// </summary>
+public class CSUIBase : CSLuaComponent
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DestoryAfter : MonoBehaviour
+{
+    public void OnEnable()
+    {
+        Tick.AddCallback(delegate
+        {
+            if ((bool)base.gameObject)
+            {
+                Object.DestroyImmediate(base.gameObject);
+            }
+        }, 5f, 1u, useUnscaledTime: true);
+    }
+}
