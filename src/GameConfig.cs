@@ -75,6 +75,8 @@ public class GameConfig
 	public static string slogon = "LOGO";
 	public static string baseUrl = "xxx";
 	public static string catrack = "http://203.0.113.10:8923/clientlog";
+	// 安装统计与渠道查询服务器 (GameMain: /hit, /ccclient)
+	public static string ccServer = "http://203.0.113.10:8924";
 	/// <summary>
 	/// In LocalMode the path is picked once per platform and cached in _luapath. Otherwise it is
 	/// rebuilt under cachePath on every call. Changing LocalMode after the first call does not
@@ -320,6 +322,15 @@ public class GameConfig
 						case "juliangSdk_appid":
 							juliangSdk_appid = value;
                             break;
+						case "catrack":
+							catrack = value;
+							break;
+						case "ccServer":
+							ccServer = value;
+							break;
+						case "resURL":
+							MapCreateMgr.resURL = value;
+							break;
 						default:
 							break;
 						}
@@ -393,6 +404,7 @@ public class GameConfig
 			
 			if(nposA >= length - 5)
 			{
+				index = nposA;
 				break;
 			}
 			

@@ -163,7 +163,7 @@ public class GameMain : MonoBehaviour
                 // example, 255 adds "-ff" to the guid.
                 int randomNumber = new System.Random().Next(Int32.MaxValue);
                 guid += string.Format("-{0:X}", randomNumber).ToLower();
-                string url = "http://203.0.113.10:8924/hit?type=0&platform=" + GameConfig.Platform + "&clientver=" + GameConfig.clientVersion + 
+                string url = GameConfig.ccServer + "/hit?type=0&platform=" + GameConfig.Platform + "&clientver=" + GameConfig.clientVersion + 
                     "&guid=" + UnityWebRequest.EscapeURL(guid) + 
                     "&model=" + UnityWebRequest.EscapeURL(GameConfig.getPhoneModel()); // 客户机型号
                 // The channel parameter is added only when a channel is known.
@@ -247,7 +247,7 @@ public class GameMain : MonoBehaviour
     /// </summary>
     IEnumerator GetUrlCode(int retryCount)
     {
-        string url = "http://203.0.113.10:8924/ccclient?ip=" + LuaHelper.getIpAddress();
+        string url = GameConfig.ccServer + "/ccclient?ip=" + LuaHelper.getIpAddress();
 
         using (UnityEngine.Networking.UnityWebRequest www = UnityEngine.Networking.UnityWebRequest.Get(url))
         {
@@ -276,7 +276,7 @@ public class GameMain : MonoBehaviour
                 {
                     // Trim also removes the '\r' left over from "\r\n" line endings.
                     string[] tmparr = s.Trim().Split('=');
-                    if (tmparr.Length > 0 && tmparr[0] == "channel")
+                    if (tmparr.Length > 1 && tmparr[0] == "channel")
                     {
                         UserPrefs prefs = new UserPrefs("user.data");
                         prefs.Load();
