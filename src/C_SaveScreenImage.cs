@@ -25,6 +25,7 @@ public class C_SaveScreenImage : MonoBehaviour {
     IEnumerator I_mmm()
     {
         yield return new WaitForSeconds(0.0f);
+        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/image");
 
         ScreenCapture.CaptureScreenshot(string.Format("{0}/image/ss_{1}.jpg", Application.persistentDataPath, System.DateTime.Now.ToString("yyyy.MM.dd-HH.mm.ss")));
     }

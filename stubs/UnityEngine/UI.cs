@@ -1,0 +1,221 @@
+// Stand-in for UnityEngine.UI: Graphic, Text, Image, RawImage and the Selectables (Button, Toggle, Slider,
+// InputField) as data holders whose events fire as in Unity (Button.onClick on click, Slider/Toggle/InputField
+// onValueChanged when the value changes). Nothing is drawn. Plain Unity stand-in.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+	public partial class Font : Object
+	{
+		public Font() { }
+		public Font(string name) { this.name = name; }
+		public int fontSize { get; set; } = 14;
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public enum HorizontalWrapMode { Wrap, Overflow }
+	public enum VerticalWrapMode { Truncate, Overflow }
+
+	[RequireComponent(typeof(RectTransform))]
+	public abstract partial class Graphic : UIBehaviour
+	{
+		UnityAction m_OnDirtyVertsCallback;
+		[SerializeField] Color m_Color = Color.white;
+		public virtual Color color { get => m_Color; set { m_Color = value; SetVerticesDirty(); } }
+		public bool raycastTarget { get; set; } = true;
+		public virtual Material material { get; set; }
+		public RectTransform rectTransform => transform as RectTransform;
+		public virtual void SetAllDirty() { SetLayoutDirty(); SetVerticesDirty(); SetMaterialDirty(); }
+		public virtual void SetVerticesDirty() => m_OnDirtyVertsCallback?.Invoke();
+		public virtual void SetLayoutDirty() { }
+		public virtual void SetMaterialDirty() { }
+		public void RegisterDirtyVerticesCallback(UnityAction action) => m_OnDirtyVertsCallback += action;
+		public void UnregisterDirtyVerticesCallback(UnityAction action) => m_OnDirtyVertsCallback -= action;
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { Color c = color; c.a = alpha; color = c; }
+	}
+
+	public abstract partial class MaskableGraphic : Graphic
+	{
+		public bool maskable { get; set; } = true;
+	}
+
+	public partial class Text : MaskableGraphic
+	{
+		[SerializeField] string m_Text = "";
+		public virtual string text
+		{
+			get => m_Text;
+			set
+			{
+				value = value ?? "";
+				if (m_Text == value) return;
+				m_Text = value;
+				SetVerticesDirty();
+			}
+		}
+		public Font font { get; set; }
+		public int fontSize { get; set; } = 14;
+		public FontStyle fontStyle { get; set; }
+		public TextAnchor alignment { get; set; }
+		public bool supportRichText { get; set; } = true;
+		public float lineSpacing { get; set; } = 1;
+		public HorizontalWrapMode horizontalOverflow { get; set; }
+		public VerticalWrapMode verticalOverflow { get; set; }
+		// No font rendering: a character is taken as half the font size wide, a full-width (CJK) one as the full size.
+		public virtual float preferredWidth
+		{
+			get
+			{
+				float w = 0;
+				foreach (char c in m_Text) w += c > 0x2E80 ? fontSize : fontSize * 0.5f;
+				return w;
+			}
+		}
+		public virtual float preferredHeight => fontSize * lineSpacing * (1 + m_Text.Split('\n').Length - 1);
+	}
+
+	public partial class Image : MaskableGraphic
+	{
+		public enum Type { Simple, Sliced, Tiled, Filled }
+		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+		[SerializeField] Sprite m_Sprite;
+		[SerializeField] float m_FillAmount = 1;
+		public Sprite sprite { get => m_Sprite; set { m_Sprite = value; SetAllDirty(); } }
+		public Sprite overrideSprite { get => m_Sprite; set => sprite = value; }
+		public Type type { get; set; }
+		public FillMethod fillMethod { get; set; }
+		public float fillAmount { get => m_FillAmount; set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); } }
+		public bool preserveAspect { get; set; }
+		public void SetNativeSize() { if (m_Sprite != null && rectTransform != null) rectTransform.sizeDelta = m_Sprite.rect.size; }
+	}
+
+	public partial class RawImage : MaskableGraphic
+	{
+		[SerializeField] Texture m_Texture;
+		public Texture texture { get => m_Texture; set { m_Texture = value; SetVerticesDirty(); } }
+		public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+	}
+
+	public partial class Selectable : UIBehaviour
+	{
+		[SerializeField] bool m_Interactable = true;
+		public bool interactable { get => m_Interactable; set => m_Interactable = value; }
+		public Graphic targetGraphic { get; set; }
+		public virtual bool IsInteractable() => m_Interactable;
+	}
+
+	public partial class Button : Selectable, IPointerClickHandler
+	{
+		[Serializable] public class ButtonClickedEvent : UnityEvent { }
+		[SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get => m_OnClick; set => m_OnClick = value; }
+		public virtual void OnPointerClick(PointerEventData eventData)
+		{
+			if (eventData.button == PointerEventData.InputButton.Left && IsActive() && IsInteractable()) m_OnClick.Invoke();
+		}
+	}
+
+	public partial class Toggle : Selectable, IPointerClickHandler
+	{
+		[Serializable] public class ToggleEvent : UnityEvent<bool> { }
+		[SerializeField] bool m_IsOn;
+		[SerializeField] ToggleGroup m_Group;
+		public ToggleEvent onValueChanged = new ToggleEvent();
+		public ToggleGroup group
+		{
+			get => m_Group;
+			set { m_Group?.UnregisterToggle(this); m_Group = value; m_Group?.RegisterToggle(this); if (m_IsOn) m_Group?.NotifyToggleOn(this); }
+		}
+		public bool isOn { get => m_IsOn; set => Set(value, true); }
+		public void SetIsOnWithoutNotify(bool value) => Set(value, false);
+		void Set(bool value, bool notify)
+		{
+			if (m_IsOn == value) return;
+			if (!value && m_Group != null && !m_Group.allowSwitchOff && m_Group.IsOnlyOn(this)) return;
+			m_IsOn = value;
+			if (value) m_Group?.NotifyToggleOn(this);
+			if (notify) onValueChanged.Invoke(value);
+		}
+		public virtual void OnPointerClick(PointerEventData eventData)
+		{
+			if (IsActive() && IsInteractable()) isOn = !isOn;
+		}
+		protected override void OnEnable() { m_Group?.RegisterToggle(this); }
+	}
+
+	public partial class ToggleGroup : UIBehaviour
+	{
+		readonly List<Toggle> m_Toggles = new List<Toggle>();
+		public bool allowSwitchOff { get; set; }
+		internal void RegisterToggle(Toggle t) { if (!m_Toggles.Contains(t)) m_Toggles.Add(t); }
+		internal void UnregisterToggle(Toggle t) => m_Toggles.Remove(t);
+		internal bool IsOnlyOn(Toggle t) => m_Toggles.TrueForAll(o => o == t || !o.isOn);
+		public void NotifyToggleOn(Toggle t) { foreach (Toggle o in m_Toggles.ToArray()) if (o != t) o.SetIsOnWithoutNotifyOff(); }
+		public bool AnyTogglesOn() => m_Toggles.Exists(t => t.isOn);
+		public void SetAllTogglesOff() { bool keep = allowSwitchOff; allowSwitchOff = true; foreach (Toggle t in m_Toggles.ToArray()) t.isOn = false; allowSwitchOff = keep; }
+	}
+
+	public partial class Toggle
+	{
+		internal void SetIsOnWithoutNotifyOff() { if (m_IsOn) { m_IsOn = false; onValueChanged.Invoke(false); } }
+	}
+
+	public partial class Slider : Selectable
+	{
+		[Serializable] public class SliderEvent : UnityEvent<float> { }
+		[SerializeField] float m_MinValue, m_MaxValue = 1, m_Value;
+		[SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
+		public SliderEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+		public bool wholeNumbers { get; set; }
+		public float minValue { get => m_MinValue; set { m_MinValue = value; Set(m_Value, true); } }
+		public float maxValue { get => m_MaxValue; set { m_MaxValue = value; Set(m_Value, true); } }
+		public virtual float value { get => m_Value; set => Set(value, true); }
+		public float normalizedValue { get => Mathf.InverseLerp(m_MinValue, m_MaxValue, m_Value); set => this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
+		public void SetValueWithoutNotify(float input) => Set(input, false);
+		void Set(float input, bool notify)
+		{
+			float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
+			if (wholeNumbers) v = Mathf.Round(v);
+			if (m_Value == v) return;
+			m_Value = v;
+			if (notify) m_OnValueChanged.Invoke(v);
+		}
+	}
+
+	public partial class InputField : Selectable
+	{
+		[Serializable] public class OnChangeEvent : UnityEvent<string> { }
+		[Serializable] public class SubmitEvent : UnityEvent<string> { }
+		public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+		[SerializeField] string m_Text = "";
+		[SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
+		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
+		public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+		public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
+		public ContentType contentType { get; set; }
+		public int characterLimit { get; set; }
+		public Text textComponent { get; set; }
+		public string text
+		{
+			get => m_Text;
+			set
+			{
+				value = value ?? "";
+				if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
+				if (m_Text == value) return;
+				m_Text = value;
+				if (textComponent != null) textComponent.text = value;
+				m_OnValueChanged.Invoke(value);
+			}
+		}
+		public void SetTextWithoutNotify(string input) { m_Text = input ?? ""; }
+	}
+}
