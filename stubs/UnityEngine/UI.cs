@@ -127,45 +127,13 @@ namespace UnityEngine.UI
 	{
 		[Serializable] public class ToggleEvent : UnityEvent<bool> { }
 		[SerializeField] bool m_IsOn;
-		[SerializeField] ToggleGroup m_Group;
 		public ToggleEvent onValueChanged = new ToggleEvent();
-		public ToggleGroup group
-		{
-			get => m_Group;
-			set { m_Group?.UnregisterToggle(this); m_Group = value; m_Group?.RegisterToggle(this); if (m_IsOn) m_Group?.NotifyToggleOn(this); }
-		}
-		public bool isOn { get => m_IsOn; set => Set(value, true); }
-		public void SetIsOnWithoutNotify(bool value) => Set(value, false);
-		void Set(bool value, bool notify)
-		{
-			if (m_IsOn == value) return;
-			if (!value && m_Group != null && !m_Group.allowSwitchOff && m_Group.IsOnlyOn(this)) return;
-			m_IsOn = value;
-			if (value) m_Group?.NotifyToggleOn(this);
-			if (notify) onValueChanged.Invoke(value);
-		}
+		public bool isOn { get => m_IsOn; set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
+		public void SetIsOnWithoutNotify(bool value) => m_IsOn = value;
 		public virtual void OnPointerClick(PointerEventData eventData)
 		{
 			if (IsActive() && IsInteractable()) isOn = !isOn;
 		}
-		protected override void OnEnable() { m_Group?.RegisterToggle(this); }
-	}
-
-	public partial class ToggleGroup : UIBehaviour
-	{
-		readonly List<Toggle> m_Toggles = new List<Toggle>();
-		public bool allowSwitchOff { get; set; }
-		internal void RegisterToggle(Toggle t) { if (!m_Toggles.Contains(t)) m_Toggles.Add(t); }
-		internal void UnregisterToggle(Toggle t) => m_Toggles.Remove(t);
-		internal bool IsOnlyOn(Toggle t) => m_Toggles.TrueForAll(o => o == t || !o.isOn);
-		public void NotifyToggleOn(Toggle t) { foreach (Toggle o in m_Toggles.ToArray()) if (o != t) o.SetIsOnWithoutNotifyOff(); }
-		public bool AnyTogglesOn() => m_Toggles.Exists(t => t.isOn);
-		public void SetAllTogglesOff() { bool keep = allowSwitchOff; allowSwitchOff = true; foreach (Toggle t in m_Toggles.ToArray()) t.isOn = false; allowSwitchOff = keep; }
-	}
-
-	public partial class Toggle
-	{
-		internal void SetIsOnWithoutNotifyOff() { if (m_IsOn) { m_IsOn = false; onValueChanged.Invoke(false); } }
 	}
 
 	public partial class Slider : Selectable
