@@ -1353,8 +1353,7 @@ public class LuaHelperWrap
 		float arg0 = (float)LuaScriptMgr.GetNumber(L, 1);
 		float arg1 = (float)LuaScriptMgr.GetNumber(L, 2);
 		float arg2 = (float)LuaScriptMgr.GetNumber(L, 3);
-		// The callback must already be a .NET Action<float> object. A raw Lua function is not
-		// accepted here, unlike the builders above that wrap Lua functions.
+		// The callback is a .NET Action<float> or a Lua function that GetNetObject turns into one.
 		System.Action<System.Single> arg3 = (System.Action<System.Single>)LuaScriptMgr.GetNetObject(L, 4, typeof(System.Action<System.Single>));
 		LuaHelper.floatGradual(arg0, arg1, arg2, arg3);
 		return 0;

@@ -847,8 +847,8 @@ public class SuperScrollView_LoopGridViewWrap
 		SuperScrollView.LoopGridView obj = (SuperScrollView.LoopGridView)LuaScriptMgr.GetUnityObjectSelf(L, 1, "SuperScrollView.LoopGridView");
 		// (int) truncates toward zero, so a Lua 10.9 becomes 10 and -0.5 becomes 0.
 		int itemTotalCount = (int)LuaScriptMgr.GetNumber(L, 2);
-		// Unlike the callback property setters, a plain Lua function is not wrapped here. Argument
-		// 3 is fetched as a .NET delegate of the exact Func type.
+		// Argument 3 is fetched as a delegate of the exact Func type: a .NET one, or a Lua function
+		// that GetNetObject turns into one.
 		System.Func<SuperScrollView.LoopGridView, int, int, int, SuperScrollView.LoopGridViewItem> onGetItemByRowColumn = (System.Func<SuperScrollView.LoopGridView, int, int, int, SuperScrollView.LoopGridViewItem>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Func<SuperScrollView.LoopGridView, int, int, int, SuperScrollView.LoopGridViewItem>));
 		SuperScrollView.LoopGridViewSettingParam settingParam = (SuperScrollView.LoopGridViewSettingParam)LuaScriptMgr.GetNetObject(L, 4, typeof(SuperScrollView.LoopGridViewSettingParam));
 		SuperScrollView.LoopGridViewInitParam initParam = (SuperScrollView.LoopGridViewInitParam)LuaScriptMgr.GetNetObject(L, 5, typeof(SuperScrollView.LoopGridViewInitParam));

@@ -901,8 +901,8 @@ public class SuperScrollView_LoopListView2Wrap
 		// (int) truncates toward zero, so 3.8 becomes 3 and -0.5 becomes 0. Every integer argument
 		// in this file is converted this way.
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
-		// The factory must already be a .NET Func of this exact signature. Unlike the callback
-		// fields, a plain Lua function is not wrapped here.
+		// The factory is a Func of this exact signature: a .NET one, or a Lua function that
+		// GetNetObject turns into one.
 		System.Func<SuperScrollView.LoopListView2, int, SuperScrollView.LoopListViewItem2> arg1 = (System.Func<SuperScrollView.LoopListView2, int, SuperScrollView.LoopListViewItem2>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Func<SuperScrollView.LoopListView2, int, SuperScrollView.LoopListViewItem2>));
 		SuperScrollView.LoopListViewInitParam arg2 = (SuperScrollView.LoopListViewInitParam)LuaScriptMgr.GetNetObject(L, 4, typeof(SuperScrollView.LoopListViewInitParam));
 		obj.InitListView(arg0, arg1, arg2);
@@ -992,8 +992,8 @@ public class SuperScrollView_LoopListView2Wrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		SuperScrollView.LoopListView2 obj = (SuperScrollView.LoopListView2)LuaScriptMgr.GetUnityObjectSelf(L, 1, "SuperScrollView.LoopListView2");
-		// Like InitListView, the action must be an existing .NET delegate. A bare Lua function is
-		// not wrapped.
+		// Like InitListView, the action is a .NET delegate or a Lua function that GetNetObject
+		// turns into one.
 		System.Action<SuperScrollView.LoopListViewItem2,object> arg0 = (System.Action<SuperScrollView.LoopListViewItem2,object>)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Action<SuperScrollView.LoopListViewItem2,object>));
 		// The second argument may be any Lua value. It is passed through as an object and handed
 		// back to the action for each shown item.

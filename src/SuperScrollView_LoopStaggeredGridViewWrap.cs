@@ -637,8 +637,7 @@ public class SuperScrollView_LoopStaggeredGridViewWrap
 		SuperScrollView.LoopStaggeredGridView obj = (SuperScrollView.LoopStaggeredGridView)LuaScriptMgr.GetUnityObjectSelf(L, 1, "SuperScrollView.LoopStaggeredGridView");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		SuperScrollView.GridViewLayoutParam arg1 = (SuperScrollView.GridViewLayoutParam)LuaScriptMgr.GetNetObject(L, 3, typeof(SuperScrollView.GridViewLayoutParam));
-		// The factory must already be a .NET Func delegate. A bare Lua function is not wrapped
-		// here, unlike the drag callback setters.
+		// The factory is a .NET Func delegate or a Lua function that GetNetObject turns into one.
 		System.Func<SuperScrollView.LoopStaggeredGridView, int, SuperScrollView.LoopStaggeredGridViewItem> arg2 = (System.Func<SuperScrollView.LoopStaggeredGridView, int, SuperScrollView.LoopStaggeredGridViewItem>)LuaScriptMgr.GetNetObject(L, 4, typeof(System.Func<SuperScrollView.LoopStaggeredGridView, int, SuperScrollView.LoopStaggeredGridViewItem>));
 		// The init param is passed through as given. What a null value does is decided inside
 		// InitListView.
