@@ -640,8 +640,8 @@ public class GameConfig
 		case SystemLanguage.Latvian:
 			config["LANG"] = "lv_LV";
 			break;
-		case SystemLanguage.Malayalam:
-			config["LANG"] = "ml_IN";
+		case SystemLanguage.Lithuanian:
+			config["LANG"] = "lt_LT";
 			break;
 		case SystemLanguage.Norwegian:
 			config["LANG"] = "no_NO";

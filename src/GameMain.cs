@@ -307,7 +307,7 @@ public class GameMain : MonoBehaviour
         }
     }
 
-    static int _lastShowLogFrameCount;
+    static int _lastShowLogFrameCount = -1;
     static void LogCallback(string condition, string stackTrace, LogType type)
     {
         if (type == LogType.Error || type == LogType.Exception)

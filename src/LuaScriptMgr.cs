@@ -115,6 +115,7 @@ return register,
 
 	public static void create()
 	{
+		LuaError = LuaApplicationQuit = null;
 		Instance = new LuaScriptMgr();
 	}
 
@@ -858,5 +859,50 @@ return register,
 	#endregion
 
 	#region Game side: OnBundleLoaded, SendEventToLua, the per-frame calls (the start issue)
+
+	// Lua globals looked up after Main.lua ran; null when Main.lua does not define them.
+	public static LuaFunction LuaError;
+	public static LuaFunction LuaApplicationQuit;
+	public LuaFunction LuaLateOverUpdate;
+	LuaFunction updateFunc, lateUpdateFunc, fixedUpdateFunc, eventFunc;
+
+	/// <summary>Runs the entry script Main.lua, read through ResourceManager.LoadLuaFileContent; it defines
+	/// LuaEntry, which GameMain calls next. A Lua error in the script throws LuaScriptException.</summary>
+	public void OnBundleLoaded()
+	{
+		lua.DoBuffer(ResourceManager.LoadLuaFileContent("Main.lua"), "@Main.lua");
+		LuaError = lua.GetFunction("LuaError");
+		LuaApplicationQuit = lua.GetFunction("LuaApplicationQuit");
+		LuaLateOverUpdate = lua.GetFunction("LuaLateOverUpdate");
+		updateFunc = lua.GetFunction("Update");
+		lateUpdateFunc = lua.GetFunction("LateUpdate");
+		fixedUpdateFunc = lua.GetFunction("FixedUpdate");
+		eventFunc = lua.GetFunction("LuaEvent");
+	}
+
+	/// <summary>Calls Lua's Update(deltaTime); a Lua error throws LuaScriptException.</summary>
+	public void Update()
+	{
+		if (updateFunc != null) updateFunc.Call(Time.deltaTime);
+	}
+
+	public void LateUpdate()
+	{
+		if (lateUpdateFunc != null) lateUpdateFunc.Call(Time.deltaTime);
+	}
+
+	public void FixedUpdate()
+	{
+		if (fixedUpdateFunc != null) fixedUpdateFunc.Call(Time.fixedDeltaTime);
+	}
+
+	/// <summary>Calls Lua's LuaEvent with the values, each pushed by its runtime type. Does nothing until
+	/// OnBundleLoaded has run Main.lua.</summary>
+	public static void SendEventToLua(params object[] args)
+	{
+		if (Instance == null || Instance.eventFunc == null) return;
+		Instance.eventFunc.Call(args);
+	}
+
 	#endregion
 }
