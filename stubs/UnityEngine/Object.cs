@@ -124,6 +124,7 @@ namespace UnityEngine
 			{
 				object v = f.GetValue(src);
 				if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
+				else if (v is Events.UnityEventBase) v = Activator.CreateInstance(v.GetType(), true); // listeners added at run time are not copied
 				else if (v is IList l && !(v is Array) && l.GetType().IsGenericType && v.GetType().GetConstructor(Type.EmptyTypes) != null)
 				{
 					var nl = (IList)Activator.CreateInstance(v.GetType());
