@@ -138,6 +138,7 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 			Frames.Run(1);
 			Debug.LogError("error-of-frame-two");
 			Assert.True(Frames.Until(() => Count(server, "/clientlog ") >= 4));
+			Assert.True(Frames.Until(() => CrashReport.lastReport == null));
 			Frames.Run(20);
 			Assert.Equal(4, Count(server, "/clientlog "));
 			Assert.Equal(1, Count(server, "crash-report-text"));
@@ -145,7 +146,6 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 			Assert.Equal(1, Count(server, "Error:first-error-of-frame-one"));
 			Assert.Equal(0, Count(server, "second-error-of-frame-one"));
 			Assert.Equal(1, Count(server, "Error:error-of-frame-two"));
-			Assert.Null(CrashReport.lastReport);
 		}
 	}
 
