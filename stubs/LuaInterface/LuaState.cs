@@ -111,7 +111,8 @@ return function(f) return function(...) return chk(f(...)) end end
 			return new LuaFunction(LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX), this);
 		}
 
-		/// <summary>Runs a chunk; returns its results, or throws LuaScriptException with Lua's message.</summary>
+		/// <summary>Runs a chunk; returns its results, or throws LuaScriptException with Lua's message
+		/// (positions read "chunkName:line:").</summary>
 		public object[] DoString(string chunk, string chunkName = "chunk")
 		{
 			return DoBuffer(Encoding.UTF8.GetBytes(chunk), chunkName);
@@ -120,7 +121,7 @@ return function(f) return function(...) return chk(f(...)) end end
 		public object[] DoBuffer(byte[] chunk, string chunkName)
 		{
 			int top = LuaDLL.lua_gettop(L);
-			if (LuaDLL.luaL_loadbuffer(L, chunk, chunkName) != 0)
+			if (LuaDLL.luaL_loadbuffer(L, chunk, "@" + chunkName) != 0)
 			{
 				string msg = LuaDLL.lua_tostring(L, -1);
 				LuaDLL.lua_settop(L, top);
