@@ -138,8 +138,9 @@ return function(f) return function(...) return chk(f(...)) end end
 		}
 	}
 
-	/// <summary>A Lua error that reached C# through lua_pcall.</summary>
-	public class LuaScriptException : Exception
+	/// <summary>A Lua error that reached C# through lua_pcall; thrown on through a C# function called
+	/// from Lua, it becomes a Lua error again with the same message.</summary>
+	public class LuaScriptException : LuaException
 	{
 		public LuaScriptException(string msg) : base(msg) { }
 	}
