@@ -1,7 +1,7 @@
 // Stands in for ulua's LuaInterface.LuaState: one Lua 5.1 state with the standard libraries, and the single
 // trampoline through which every C# function is called from Lua. The trampoline catches every exception
-// (LuaDLL.luaL_error throws LuaException) and returns a marker plus the message; the Lua wrapper made by
-// Wrap turns that into error(msg). So no Lua error ever longjmps across .NET frames, and C# enters Lua
+// (LuaDLL.luaL_error throws LuaException) and returns a marker plus the message; the Lua wrapper around
+// each C# function (PushWrap's function makes it) turns that into error(msg). So no Lua error ever longjmps across .NET frames, and C# enters Lua
 // only through lua_pcall.
 using System;
 using System.Collections.Generic;
