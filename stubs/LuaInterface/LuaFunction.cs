@@ -34,9 +34,10 @@ namespace LuaInterface
 		public object[] Call(params object[] args)
 		{
 			IntPtr L = this.L;
+			int n = args == null ? 0 : args.Length;
+			LuaDLL.lua_checkstack(L, n + 4);
 			int top = LuaDLL.lua_gettop(L);
 			Push(L);
-			int n = args == null ? 0 : args.Length;
 			for (int i = 0; i < n; i++)
 				LuaScriptMgr.PushVarObject(L, args[i]);
 			return CallPushed(L, top, n);
@@ -47,6 +48,7 @@ namespace LuaInterface
 		internal static object[] CallPushed(IntPtr L, int top, int nArgs)
 		{
 			PCallRaw(L, top, nArgs);
+			LuaDLL.lua_checkstack(L, 4);
 			int n = LuaDLL.lua_gettop(L) - top;
 			object[] r = new object[n];
 			for (int i = 0; i < n; i++)
@@ -69,6 +71,7 @@ namespace LuaInterface
 		public int BeginPCall()
 		{
 			IntPtr L = this.L;
+			LuaDLL.lua_checkstack(L, 8);
 			int top = LuaDLL.lua_gettop(L);
 			Push(L);
 			return top;
