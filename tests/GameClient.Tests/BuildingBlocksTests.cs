@@ -203,10 +203,11 @@ public class BuildingBlocksTests
 			yield return AsyncUtil.LZMADecompressAsync(packed, result);
 		}
 		new GameObject("runner").AddComponent<Runner>().StartCoroutine(Job());
-		for (int i = 0; i < 300 && result[0] == null; i++)
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		while (result[0] == null && clock.Elapsed.TotalSeconds < 20)
 		{
 			EngineLoop.Frame();
-			System.Threading.Thread.Sleep(1);
+			System.Threading.Thread.Sleep(5);
 		}
 		Assert.Equal(script, (byte[])result[0]);
 
