@@ -211,7 +211,7 @@ namespace UnityEngine.UI
 
 		public override void ModifyMesh(VertexHelper vh)
 		{
-			if (!isActiveAndEnabled)
+			if (!IsActive())
 				return;
 			var verts = new List<UIVertex>();
 			vh.GetUIVertexStream(verts);
@@ -226,7 +226,7 @@ namespace UnityEngine.UI
 	{
 		public override void ModifyMesh(VertexHelper vh)
 		{
-			if (!isActiveAndEnabled)
+			if (!IsActive())
 				return;
 			var verts = new List<UIVertex>();
 			vh.GetUIVertexStream(verts);
