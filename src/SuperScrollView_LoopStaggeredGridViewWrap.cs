@@ -837,7 +837,7 @@ public class SuperScrollView_LoopStaggeredGridViewWrap
 		SuperScrollView.LoopStaggeredGridView obj = (SuperScrollView.LoopStaggeredGridView)LuaScriptMgr.GetUnityObjectSelf(L, 1, "SuperScrollView.LoopStaggeredGridView");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		var result = obj.GetItemAbsPosByItemIndex(arg0);
-		// The position value is pushed back to Lua as a Unity value.
+		// The position is a float (-1 when the item has no place yet), pushed back as a Lua number.
 		LuaScriptMgr.Push(L, result);
 		return 1;
 	}

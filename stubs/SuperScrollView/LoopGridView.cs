@@ -315,6 +315,8 @@ namespace SuperScrollView
 
 		public void UpdateAllGridSetting()
 		{
+			if (!mListViewInited)
+				return;
 			UpdateStartEndPadding();
 			UpdateItemSize();
 			UpdateColumnRowCount();
@@ -487,7 +489,10 @@ namespace SuperScrollView
 
 		Vector2 SnapScrollPos(RowColumnPair rc)
 		{
-			return GetItemAbsPos(rc.mRow, rc.mColumn) + mItemSize / 2 - new Vector2(ViewPortWidth, ViewPortHeight) / 2;
+			Vector2 view = new Vector2(ViewPortWidth, ViewPortHeight);
+			Vector2 max = Vector2.Max(Vector2.zero, ContentSize - view);
+			Vector2 s = GetItemAbsPos(rc.mRow, rc.mColumn) + mItemSize / 2 - view / 2;
+			return new Vector2(Mathf.Clamp(s.x, 0, max.x), Mathf.Clamp(s.y, 0, max.y));
 		}
 
 		void FinishSnap()

@@ -416,7 +416,7 @@ namespace SuperScrollView
 		{
 			LoopListViewItem2 item = GetShownItemByItemIndex(itemIndex);
 			float size = item != null ? item.ItemSize : mItemSizeList[itemIndex];
-			return GetItemPos(itemIndex) + size / 2 - ViewPortSize / 2;
+			return Mathf.Clamp(GetItemPos(itemIndex) + size / 2 - ViewPortSize / 2, 0, Math.Max(0, GetContentSize() - ViewPortSize));
 		}
 
 		void FinishSnap()
@@ -581,7 +581,8 @@ namespace SuperScrollView
 					if (!list.Contains(item))
 						RecycleItemTmp(item);
 				}
-				mItemList = list;
+				mItemList.Clear();
+				mItemList.AddRange(list);
 				bool changed = false;
 				foreach (LoopListViewItem2 item in mItemList)
 				{

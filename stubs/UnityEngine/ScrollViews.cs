@@ -19,9 +19,6 @@ namespace UnityEngine
 			this.top = top;
 			this.bottom = bottom;
 		}
-
-		public int horizontal => left + right;
-		public int vertical => top + bottom;
 	}
 
 	public struct UIVertex
@@ -139,9 +136,6 @@ namespace UnityEngine.UI
 		readonly List<UIVertex> m_Verts = new List<UIVertex>();
 		readonly List<int> m_Indices = new List<int>();
 
-		public int currentVertCount => m_Verts.Count;
-		public int currentIndexCount => m_Indices.Count;
-
 		public void Clear()
 		{
 			m_Verts.Clear();
@@ -150,7 +144,6 @@ namespace UnityEngine.UI
 
 		public void AddVert(UIVertex v) => m_Verts.Add(v);
 		public void AddTriangle(int idx0, int idx1, int idx2) => m_Indices.AddRange(new[] { idx0, idx1, idx2 });
-		public void PopulateUIVertex(ref UIVertex vertex, int i) => vertex = m_Verts[i];
 
 		// The triangles as one vertex list, three a triangle.
 		public void GetUIVertexStream(List<UIVertex> stream)
