@@ -19,6 +19,7 @@ public static class LuaBinder
 		SuperScrollView_LoopStaggeredGridViewWrap.Register(L);
 		SuperScrollView_LoopStaggeredGridViewItemWrap.Register(L);
 		UnityEngine_UI_LoopVerticalScrollRectWrap.Register(L);
+		UnityEngine_UI_ShadowWrap.Register(L);
 		UnityEngine_UI_OutlineWrap.Register(L);
 	}
 }

@@ -243,15 +243,19 @@ function Reset(s) s:RestItems() end");
 	{
 		NewScene();
 		var outline = new GameObject("Label", typeof(RectTransform)).AddComponent<Outline>();
-		outline.effectColor = new Color(1, 0, 0, 1);
-		outline.effectDistance = new Vector2(2, -3);
 		var vh = new VertexHelper();
 		var white = new Color32(255, 255, 255, 128);
 		vh.AddVert(new UIVertex { position = new Vector3(0, 0, 0), color = white });
 		vh.AddVert(new UIVertex { position = new Vector3(10, 0, 0), color = white });
 		vh.AddVert(new UIVertex { position = new Vector3(0, 10, 0), color = white });
 		vh.AddTriangle(0, 1, 2);
-		Lua("function Run(o, vh) o:ModifyMesh(vh) end", outline, vh);
+		object[] read = Lua(@"function Run(o, vh)
+	o.effectColor = {r = 1, g = 0, b = 0, a = 1}
+	o.effectDistance = {x = 2, y = -3}
+	o:ModifyMesh(vh)
+	return o.effectColor.r, o.effectDistance.y
+end", outline, vh);
+		Assert.Equal(new object[] { 1.0, -3.0 }, read);
 
 		var verts = new List<UIVertex>();
 		vh.GetUIVertexStream(verts);
