@@ -1,7 +1,7 @@
 // Stands in for ulua's LuaInterface.LuaState: one Lua 5.1 state with the standard libraries, and the single
 // trampoline through which every C# function is called from Lua. The trampoline catches every exception
-// (LuaDLL.luaL_error throws LuaException) and returns a marker plus the message; the Lua wrapper made by
-// Wrap turns that into error(msg). So no Lua error ever longjmps across .NET frames, and C# enters Lua
+// (LuaDLL.luaL_error throws LuaException) and returns a marker plus the message; the Lua wrapper around
+// each C# function (PushWrap's function makes it) turns that into error(msg). So no Lua error ever longjmps across .NET frames, and C# enters Lua
 // only through lua_pcall.
 using System;
 using System.Collections.Generic;
@@ -111,7 +111,8 @@ return function(f) return function(...) return chk(f(...)) end end
 			return new LuaFunction(LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX), this);
 		}
 
-		/// <summary>Runs a chunk; returns its results, or throws LuaScriptException with Lua's message.</summary>
+		/// <summary>Runs a chunk; returns its results, or throws LuaScriptException with Lua's message
+		/// (positions read "chunkName:line:").</summary>
 		public object[] DoString(string chunk, string chunkName = "chunk")
 		{
 			return DoBuffer(Encoding.UTF8.GetBytes(chunk), chunkName);
@@ -120,7 +121,7 @@ return function(f) return function(...) return chk(f(...)) end end
 		public object[] DoBuffer(byte[] chunk, string chunkName)
 		{
 			int top = LuaDLL.lua_gettop(L);
-			if (LuaDLL.luaL_loadbuffer(L, chunk, chunkName) != 0)
+			if (LuaDLL.luaL_loadbuffer(L, chunk, "@" + chunkName) != 0)
 			{
 				string msg = LuaDLL.lua_tostring(L, -1);
 				LuaDLL.lua_settop(L, top);
@@ -137,8 +138,9 @@ return function(f) return function(...) return chk(f(...)) end end
 		}
 	}
 
-	/// <summary>A Lua error that reached C# through lua_pcall.</summary>
-	public class LuaScriptException : Exception
+	/// <summary>A Lua error that reached C# through lua_pcall; thrown on through a C# function called
+	/// from Lua, it becomes a Lua error again with the same message.</summary>
+	public class LuaScriptException : LuaException
 	{
 		public LuaScriptException(string msg) : base(msg) { }
 	}
