@@ -9,11 +9,13 @@ using Xunit;
 
 public class StartTests
 {
-	/// <summary>A new launch of the client: a clean scene, Data in a new temporary folder with this config.txt,
-	/// Main.lua and the repository's GameStart views, and the client's process-wide state as at start
-	/// (GameConfig's cached paths and settings, GameMain's log bookkeeping, an empty Lua state).</summary>
-	public static string NewClient(string config, string mainLua = null)
+	/// <summary>A new launch of the client: a clean scene, Data in a new temporary folder with a config.txt whose
+	/// servers are this class's local server under the path "/test/" (then the lines of config), Main.lua and the
+	/// repository's GameStart views, and the client's process-wide state as at start (GameConfig's cached paths
+	/// and settings, GameMain's log bookkeeping, an empty Lua state).</summary>
+	public static string NewClient(string test, string config, string mainLua = null)
 	{
+		reply = path => LocalServer.Text("ok");
 		string data = Frames.NewScene();
 		const BindingFlags S = BindingFlags.NonPublic | BindingFlags.Static;
 		typeof(GameConfig).GetField("inited", S).SetValue(null, false);
@@ -24,7 +26,8 @@ public class StartTests
 		typeof(GameMain).GetField("lastError", S).SetValue(null, null);
 		LuaScriptMgr.create();
 		Directory.CreateDirectory(data + "/StreamingAssets/Lua");
-		File.WriteAllText(data + "/StreamingAssets/config.txt", config);
+		File.WriteAllText(data + "/StreamingAssets/config.txt", "catrack=" + server.Url + test + "/clientlog\nccServer="
+			+ server.Url + test + "\n" + config);
 		if (mainLua != null) File.WriteAllText(data + "/StreamingAssets/Lua/Main.lua", mainLua);
 		Directory.CreateDirectory(data + "/Resources/GameStart");
 		foreach (string view in Directory.GetFiles(Frames.RepoData + "/Resources/GameStart"))
@@ -49,7 +52,12 @@ public class StartTests
 		return gm;
 	}
 
-	static string Servers(LocalServer server) => "catrack=" + server.Url + "clientlog\nccServer=" + server.Url.TrimEnd('/') + "\n";
+	// One server for these tests, left running (disposing one with a request in flight ends the test run); each
+	// test's servers are under a path of its own, so a late request of another test is not counted.
+	static System.Func<string, byte[]> reply;
+	static readonly LocalServer server = new LocalServer((path, body) => reply(path));
+
+	static int Count(string test, string text) => server.Requests.Count(r => r.StartsWith("/" + test + "/") && r.Contains(text));
 
 	static bool StartShown() => Object.FindObjectOfType<UI_GameStart>() != null;
 
@@ -65,94 +73,83 @@ public class StartTests
 
 	static object[] Lua(string function) => LuaScriptMgr.lua.GetFunction(function).Call();
 
-	static int Count(LocalServer server, string text) => server.Requests.Count(r => r.Contains(text));
-
 	[Fact]
 	public void StartShowsUiGameStartAndLuaEntryGetsTheRootAndTheCameras()
 	{
-		using (var server = new LocalServer((path, body) => LocalServer.Text("ok")))
-		{
-			string data = NewClient(Servers(server), @"
+		string data = NewClient("t1", "", @"
 updates, errors, quit = 0, 0, false
 function LuaEntry(...) got = {...} end
 function Update(dt) updates = updates + 1 if updates > 2 then error('update failed') end end
 function LuaError(msg) errors = errors + 1 lastError = msg end
 function LuaApplicationQuit() quit = true end
 function State() return got[1], got[2], got[3], got[4], updates, errors, lastError, quit end");
-			GameMain gm = NewScene();
-			Assert.True(Frames.Until(StartShown));
-			Assert.True(Time.time >= 2f);
-			Assert.NotNull(GameMain.uiRoot.Find("UI_GameSplash(Clone)"));
-			Assert.Equal(GameMain.uiRoot, Object.FindObjectOfType<UI_GameStart>().transform.parent);
-			Assert.True(File.Exists(data + "/../Cache/first.txt"));
-			Assert.True(Frames.Until(() => Count(server, "/hit?type=0&platform=Windows") == 1));
+		GameMain gm = NewScene();
+		Assert.True(Frames.Until(StartShown));
+		Assert.True(Time.time >= 2f);
+		Assert.NotNull(GameMain.uiRoot.Find("UI_GameSplash(Clone)"));
+		Assert.Equal(GameMain.uiRoot, Object.FindObjectOfType<UI_GameStart>().transform.parent);
+		Assert.True(File.Exists(data + "/../Cache/first.txt"));
+		Assert.True(Frames.Until(() => Count("t1", "/hit?type=0&platform=Windows") == 1));
 
-			GameMain.DoStart();
-			Frames.Run(6);
-			object[] state = Lua("State");
-			Assert.Equal(new object[] { GameMain.uiRoot, GameMain.uiCamera, gm.mainCamera, GameMain.DropItemParent }, state.Take(4));
-			Assert.True((double)state[4] > 3);
-			Assert.Equal(1.0, state[5]);
-			Assert.Contains("update failed", (string)state[6]);
-			EngineLoop.Quit();
-			Assert.Equal(true, Lua("State")[7]);
-		}
+		GameMain.DoStart();
+		Frames.Run(6);
+		object[] state = Lua("State");
+		Assert.Equal(new object[] { GameMain.uiRoot, GameMain.uiCamera, gm.mainCamera, GameMain.DropItemParent }, state.Take(4));
+		Assert.True((double)state[4] > 3);
+		Assert.Equal(1.0, state[5]);
+		Assert.Contains("update failed", (string)state[6]);
+		EngineLoop.Quit();
+		Assert.Equal(true, Lua("State")[7]);
 	}
 
 	[Fact]
 	public void ChannelLookupSavesTheCodeAndStartGoesOnAfterThreeFailures()
 	{
-		string reply = "foo=1\nchannel\r\nchannel=K77\r\n";
-		using (var server = new LocalServer((path, body) => path.StartsWith("/ccclient") && reply != null ? LocalServer.Text(reply) : null))
-		{
-			string config = Servers(server) + "isMidaLin=1\niskmgetchannel=1\nChannelNumber=\n";
-			NewClient(config);
-			NewScene();
-			Assert.True(Frames.Until(StartShown));
-			Assert.Equal(1, Count(server, "/ccclient?ip="));
-			Assert.Equal("K77", GameConfig.ChannelNumber);
-			var prefs = new UserPrefs("user.data");
-			prefs.Load();
-			Assert.Equal("K77", prefs.GetString("channelCode"));
+		string config = "isMidaLin=1\niskmgetchannel=1\nChannelNumber=\n";
+		NewClient("t2", config);
+		reply = path => LocalServer.Text(path.StartsWith("/t2/ccclient") ? "foo=1\nchannel\r\nchannel=K77\r\n" : "ok");
+		NewScene();
+		Assert.True(Frames.Until(StartShown));
+		Assert.Equal(1, Count("t2", "/ccclient?ip="));
+		Assert.Equal("K77", GameConfig.ChannelNumber);
+		var prefs = new UserPrefs("user.data");
+		prefs.Load();
+		Assert.Equal("K77", prefs.GetString("channelCode"));
 
-			reply = null;
-			NewClient(config);
-			NewScene();
-			Assert.True(Frames.Until(StartShown));
-			Assert.Equal(4, Count(server, "/ccclient?ip="));
-			Assert.Equal("", GameConfig.ChannelNumber);
-		}
+		NewClient("t2b", config);
+		reply = path => path.Contains("/ccclient") ? null : LocalServer.Text("ok");
+		NewScene();
+		Assert.True(Frames.Until(StartShown));
+		Assert.Equal(3, Count("t2b", "/ccclient?ip="));
+		Assert.Equal("", GameConfig.ChannelNumber);
 	}
 
 	[Fact]
 	public void ErrorLinesAndTheCrashReportReachTheLogServerOncePerFrame()
 	{
-		using (var server = new LocalServer((path, body) => LocalServer.Text("ok")))
-		{
-			NewClient(Servers(server) + "isMidaLin=1\n");
-			CrashReport.SimulateCrash("crash-report-text");
-			NewScene();
-			Frames.Run(1);
-			Debug.LogError("first-error-of-frame-one");
-			Debug.LogError("second-error-of-frame-one");
-			Frames.Run(1);
-			Debug.LogError("error-of-frame-two");
-			Assert.True(Frames.Until(() => Count(server, "/clientlog ") >= 4));
-			Assert.True(Frames.Until(() => CrashReport.lastReport == null));
-			Frames.Run(20);
-			Assert.Equal(4, Count(server, "/clientlog "));
-			Assert.Equal(1, Count(server, "crash-report-text"));
-			Assert.Equal(1, Count(server, "Error:-------YYYYYYY-----GameMain Awake()"));
-			Assert.Equal(1, Count(server, "Error:first-error-of-frame-one"));
-			Assert.Equal(0, Count(server, "second-error-of-frame-one"));
-			Assert.Equal(1, Count(server, "Error:error-of-frame-two"));
-		}
+		NewClient("t3", "isMidaLin=1\n");
+		CrashReport.SimulateCrash("crash-report-text");
+		NewScene();
+		Frames.Run(1);
+		Debug.LogError("first-error-of-frame-one");
+		Debug.LogError("second-error-of-frame-one");
+		Frames.Run(1);
+		Debug.LogError("error-of-frame-two");
+		Assert.True(Frames.Until(() => Count("t3", "clientlog ") >= 4));
+		Assert.True(Frames.Until(() => CrashReport.lastReport == null));
+		Frames.Run(20);
+		Assert.Equal(4, Count("t3", "clientlog "));
+		Assert.Equal(1, Count("t3", "crash-report-text"));
+		Assert.Equal(1, Count("t3", "Error:-------YYYYYYY-----GameMain Awake()"));
+		Assert.Equal(1, Count("t3", "Error:first-error-of-frame-one"));
+		Assert.Equal(0, Count("t3", "second-error-of-frame-one"));
+		Assert.Equal(1, Count("t3", "Error:error-of-frame-two"));
 	}
 
 	[Fact]
 	public void MessageBoxButtonsSendTheirCodesToLuaAndCloseTheBox()
 	{
-		NewClient("isMidaLin=1\n", @"
+		NewClient("t4", "isMidaLin=1\n", @"
 events = {}
 function LuaEntry() end
 function LuaEvent(code, src) events[#events + 1] = code .. ' ' .. tostring(src) end
@@ -183,7 +180,7 @@ function Events() return table.concat(events, ';') end");
 	[Fact]
 	public void TouchOnAMapColliderSendsMinus30WithThePointUnlessUiCoversIt()
 	{
-		NewClient("isMidaLin=1\n", @"
+		NewClient("t5", "isMidaLin=1\n", @"
 events = {}
 function LuaEntry() end
 function LuaEvent(code, t, p) events[#events + 1] = code .. ' ' .. tostring(t) .. (p and (' ' .. p.x .. ',' .. p.y .. ',' .. p.z) or '') end
@@ -218,7 +215,7 @@ function Events() return table.concat(events, ';') end");
 	[Fact]
 	public void PanelsAreKeptByNameReplacedRemovedAndCleared()
 	{
-		NewClient("isMidaLin=1\n");
+		NewClient("t6", "isMidaLin=1\n");
 		GameMain gm = NewScene();
 		Frames.Run(1);
 		var bag = new GameObject("Bag");
@@ -246,7 +243,7 @@ function Events() return table.concat(events, ';') end");
 	[Fact]
 	public void ConfigReadsKeyValueLinesAndTextDecodes()
 	{
-		NewClient("# comment=1\r\nlang=en_US\r\nslogon=a=b=c\r\n=novalue\r\nnoequals\r\n\r\nyunyingSDKType=12\r\n"
+		NewClient("t7", "# comment=1\r\nlang=en_US\r\nslogon=a=b=c\r\n=novalue\r\nnoequals\r\n\r\nyunyingSDKType=12\r\n"
 			+ "yunyingSDKType=oops\r\ncatrack=http://127.0.0.1:9/log\r\n");
 		GameConfig.loadConfig();
 		Assert.Equal("en_US", GameConfig.Language);
