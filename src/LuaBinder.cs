@@ -8,6 +8,7 @@ public static class LuaBinder
 	public static void Bind(IntPtr L)
 	{
 		OrbFillWrap.Register(L);
+		LuaHelperWrap.Register(L);
 		PackageFileWrap.Register(L);
 		PackageFileItemWrap.Register(L);
 		SuperScrollView_LoopListView2Wrap.Register(L);

@@ -1,0 +1,24 @@
+// Stands in for Unity's VideoPlayer: playing lasts length seconds of game time, then loopPointReached is raised
+// (LuaHelper.SetOnMovieOver). No picture or sound. Plain Unity stand-in.
+namespace UnityEngine.Video
+{
+	public partial class VideoPlayer : Behaviour
+	{
+		public delegate void EventHandler(VideoPlayer source);
+		public event EventHandler loopPointReached;
+		public double length { get; set; }
+		public double time { get; set; }
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; time = 0; }
+
+		public void Update()
+		{
+			if (!isPlaying) return;
+			time += Time.deltaTime;
+			if (time < length) return;
+			isPlaying = false;
+			loopPointReached?.Invoke(this);
+		}
+	}
+}
