@@ -273,7 +273,6 @@ public class LuaHelper
         effect.localPosition = pos;
         effect.localRotation = rot;
         effect.localScale = scale;
-        effect.gameObject.SetActive(true);
         battleEffects[effect.gameObject] = time > 0 ? ObjectFactory.Instance.StartCoroutine(hideBattleEffect(effect, time)) : null;
     }
 
