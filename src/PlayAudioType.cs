@@ -1,0 +1,7 @@
+/// <summary>
+/// 音频类型
+/// </summary>
+public enum PlayAudioType
+{
+    BGM,
+}
