@@ -78,6 +78,10 @@ public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, I
 		}
 		startPos = thisRt.anchoredPosition;
 		LuaScriptMgr.SendEventToLua(-102, this);
+		if (parentRectTrans == null)
+		{
+			findParentRectTrans();
+		}
 		if (RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRectTrans, eventData.position, GameMain.uiCamera, out var localPoint))
 		{
 			thisRt.anchoredPosition = localPoint + offset;

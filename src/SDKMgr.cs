@@ -225,6 +225,7 @@ public class SDKMgr : MonoBehaviour
             {
                 dbf.start(null);
                 printTime = Time.realtimeSinceStartup;
+                DownloadMgr.Instance.Show();
             }
         }
     }

@@ -106,8 +106,9 @@ namespace UnityEngine
 					}
 					if (colon < 0) continue;
 					foreach (string typeName in line.Substring(colon + 1).Split(','))
-						if (typeName.Trim().Length > 0) t.gameObject.AddComponent(FindType(typeName.Trim()));
+						if (typeName.Trim().Length > 0) AddViewComponent(t.gameObject, typeName.Trim());
 				}
+				BindViewReferences(root);
 				return root;
 			}
 			finally { EngineLoop.LoadingAsset = false; }
