@@ -51,6 +51,14 @@ gameMain._bloodParent = NewObject("BloodParent", uiRoot, typeof(RectTransform));
 gameMain._dropItemParent = NewObject("DropItemParent");
 gameMainGo.SetActive(true);
 
+// The SDK bridge, the sound manager over its five sources (music, effects, UI, role, monster) and the light.
+new GameObject("SDKMgr", typeof(SDKMgr));
+Transform sound = NewObject("D_SoundManager");
+foreach (string source in new[] { "Music", "Effect", "UI", "Role", "Monster" }) NewObject(source, sound, typeof(AudioSource));
+sound.gameObject.AddComponent<D_SoundManager>();
+NewObject("Directional Light", null, typeof(Light)).localEulerAngles = new Vector3(60, 100, 0);
+NewObject("LightController", null, typeof(LightController));
+
 var mapGo = new GameObject("MapCreateMgr");
 mapGo.SetActive(false);
 MapCreateMgr map = mapGo.AddComponent<MapCreateMgr>();

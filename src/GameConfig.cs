@@ -77,6 +77,8 @@ public class GameConfig
 	public static string catrack = "http://203.0.113.10:8923/clientlog";
 	// 安装统计与渠道查询服务器 (GameMain: /hit, /ccclient)
 	public static string ccServer = "http://203.0.113.10:8924";
+	// 微信登录服务 (SDKMgr: /sns/oauth2/access_token, /sns/auth, /sns/oauth2/refresh_token)
+	public static string wxApi = "https://api.weixin.qq.com";
 	/// <summary>
 	/// In LocalMode the path is picked once per platform and cached in _luapath. Otherwise it is
 	/// rebuilt under cachePath on every call. Changing LocalMode after the first call does not
@@ -330,6 +332,9 @@ public class GameConfig
 							break;
 						case "resURL":
 							MapCreateMgr.resURL = value;
+							break;
+						case "wxApi":
+							wxApi = value;
 							break;
 						default:
 							break;

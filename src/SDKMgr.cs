@@ -297,7 +297,7 @@ public class SDKMgr : MonoBehaviour
 
     public IEnumerator getAccessToken(string code)
     {
-        string url = "https://api.weixin.qq.com/sns/oauth2/access_token?appid=" + APP_ID + "&secret=" + AppSecret + "&code=" + code + "&grant_type=authorization_code";
+        string url = GameConfig.wxApi + "/sns/oauth2/access_token?appid=" + APP_ID + "&secret=" + AppSecret + "&code=" + code + "&grant_type=authorization_code";
         Debug.Log("getAccessToken   code == " + code);
         using (UnityWebRequest request = UnityWebRequest.Get(url))
         {
@@ -324,7 +324,7 @@ public class SDKMgr : MonoBehaviour
 
     public IEnumerator InvalidTocken(string access_token, string openid, string refresh_token)
     {
-        string url = "https://api.weixin.qq.com/sns/auth?access_token=" + access_token + "&openid=" + openid;
+        string url = GameConfig.wxApi + "/sns/auth?access_token=" + access_token + "&openid=" + openid;
         Debug.Log("InvalidTocken   url == " + url);
         using (UnityWebRequest request = UnityWebRequest.Get(url))
         {
@@ -352,7 +352,7 @@ public class SDKMgr : MonoBehaviour
 
     public IEnumerator getRefreshTocken(string refresh_token)
     {
-        string url = "https://api.weixin.qq.com/sns/oauth2/refresh_token?appid=" + APP_ID + "&grant_type=refresh_token&refresh_token=" + refresh_token;
+        string url = GameConfig.wxApi + "/sns/oauth2/refresh_token?appid=" + APP_ID + "&grant_type=refresh_token&refresh_token=" + refresh_token;
         Debug.Log("getRefreshTocken   url == " + url);
         using (UnityWebRequest request = UnityWebRequest.Get(url))
         {
@@ -374,7 +374,10 @@ public class SDKMgr : MonoBehaviour
                 Debug.Log("getRefreshTocken   refresh_token == " + text3);
                 Debug.Log("getRefreshTocken   openid == " + text4);
                 Debug.Log("getRefreshTocken   str == " + tockenandopenid);
-                LoginSuccessCallBack(tockenandopenid);
+                if (!string.IsNullOrEmpty(text2))
+                {
+                    LoginSuccessCallBack(tockenandopenid);
+                }
             }
         }
     }

@@ -21,10 +21,14 @@ namespace UnityEngine
 
         private readonly string className;
 
-        public AndroidJavaObject(string className, params object[] args)
+        public AndroidJavaObject(string className, params object[] args) : this(className)
+        {
+            Log("<init>", args);
+        }
+
+        private AndroidJavaObject(string className)
         {
             this.className = className;
-            Log("<init>", args);
         }
 
         public void Call(string methodName, params object[] args)
@@ -95,7 +99,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) : base(className)
+        public AndroidJavaClass(string className) : base(className, new object[0])
         {
         }
     }
