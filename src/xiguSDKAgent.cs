@@ -5,8 +5,8 @@ namespace com.zenveren
 {
     /// <summary>
     /// The xigu channel SDK (login, role upload, payment). Each call goes to the platform bridge
-    /// (Java class com.zenveren.xiguSDKAgent); the SDK's answers come back through Listener to the
-    /// callback given to S_SetCallback.
+    /// (Java class com.zenveren.xiguSDKAgent); the SDK answers through SDKAgentReceiver to the
+    /// callback given to S_SetCallback (login: code and user id, token ...; pay: code and order id ...).
     /// </summary>
     public class xiguSDKAgent
     {
@@ -22,25 +22,14 @@ namespace com.zenveren
         }
 
         private AndroidJavaClass m_Bridge = new AndroidJavaClass("com.zenveren.xiguSDKAgent");
-        private Action<int, string, string, string, string> m_Callback;
-
-        // SDK 回调: code 加四个字符串 (登录: uid、token …; 支付: 订单号 …)
-        private class Listener : AndroidJavaProxy
-        {
-            private xiguSDKAgent m_Agent;
-            public Listener(xiguSDKAgent agent) : base("com.zenveren.xiguSDKAgent$Listener") { m_Agent = agent; }
-
-            public void onResult(int code, string s1, string s2, string s3, string s4)
-            {
-                if (m_Agent.m_Callback != null)
-                    m_Agent.m_Callback(code, s1, s2, s3, s4);
-            }
-        }
+        private SDKAgentReceiver m_Receiver;
 
         public void S_SetCallback(Action<int, string, string, string, string> callback)
         {
-            m_Callback = callback;
-            m_Bridge.CallStatic("S_SetCallback", new Listener(this));
+            if (m_Receiver == null)
+                m_Receiver = SDKAgentReceiver.Create("xiguSDKAgent", callback);
+            m_Receiver.callback = callback;
+            m_Bridge.CallStatic("S_SetCallback", m_Receiver.name, "OnSDKCallback");
         }
 
         public void S_login()
