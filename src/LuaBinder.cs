@@ -9,5 +9,17 @@ public static class LuaBinder
 	{
 		PackageFileWrap.Register(L);
 		PackageFileItemWrap.Register(L);
+		UnityEngine_MonoBehaviourWrap.Register(L);
+		UnityEngine_Events_UnityEvent_int_boolWrap.Register(L);
+		UnityEngine_Events_UnityEvent_stringWrap.Register(L);
+		OrbAnimatorWrap.Register(L);
+		FileDialogWrap.Register(L);
+		GUIEmojiTextWrap.Register(L);
+		GUIToggleGroupWrap.Register(L);
+		GUIToggleGroup_GUIToggleGroupEventWrap.Register(L);
+		com_zenveren_C_JuLiangSDKAgentWrap.Register(L);
+		com_zenveren_C_ReYunAgentWrap.Register(L);
+		com_zenveren_Zenveren_WebViewAgentWrap.Register(L);
+		com_zenveren_xiguSDKAgentWrap.Register(L);
 	}
 }
