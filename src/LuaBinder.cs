@@ -7,6 +7,7 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		OrbFillWrap.Register(L);
 		PackageFileWrap.Register(L);
 		PackageFileItemWrap.Register(L);
 		UnityEngine_MonoBehaviourWrap.Register(L);
