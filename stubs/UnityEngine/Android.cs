@@ -17,6 +17,8 @@ namespace UnityEngine
         {
             { "Pay", new[] { "SDKMgr", "PayCallBack", "-2" } },
             { "ZhiFuBaoPay", new[] { "SDKMgr", "PayCallBack", "-2" } },
+            { "S_AndroidPay", new[] { "xiguSDKAgent", "OnSDKCallback", "-2" } },
+            { "S_IosPay", new[] { "xiguSDKAgent", "OnSDKCallback", "-2" } },
         };
 
         private readonly string className;
