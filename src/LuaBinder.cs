@@ -11,6 +11,8 @@ public static class LuaBinder
 		PackageFileWrap.Register(L);
 		PackageFileItemWrap.Register(L);
 		UnityEngine_MonoBehaviourWrap.Register(L);
+		GameMainWrap.Register(L);
+		ObjectFactoryWrap.Register(L);
 		UnityEngine_Events_UnityEvent_int_boolWrap.Register(L);
 		UnityEngine_Events_UnityEvent_stringWrap.Register(L);
 		OrbAnimatorWrap.Register(L);

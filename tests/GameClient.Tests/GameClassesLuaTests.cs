@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using LuaInterface;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -16,6 +17,63 @@ public class GameClassesLuaTests
 		LuaScriptMgr.Instance.Start();
 		LuaScriptMgr.lua.DoString(script, "test.lua");
 		return LuaScriptMgr.lua;
+	}
+
+	[Fact]
+	public void GameMainFieldsAndMethodsFromLua()
+	{
+		StartTests.NewClient("isMidaLin=1\n", @"
+function LuaEntry(root, uiCamera, mainCamera, drop)
+	local gm = GameMain.instance
+	gm:LoadView('GameStart/UI_MessageBox')
+	GameMain.newServerPort = 9000
+	entry = {root == GameMain.uiRoot, mainCamera == gm.mainCamera, gm._lastViewFile, GameMain.modelDefaultAngle}
+end
+function use(go)
+	local gm = GameMain.instance
+	return entry[1], entry[2], entry[3], entry[4], gm:AddPanel('bag', go), gm:GetObjByName('bag') == go,
+		gm:GetObjByName('none'), GameMain.IsPointerOverGameObject({x = 1000, y = 1000, z = 0}),
+		GameMain.IsPointerOverGameObject({x = 1200, y = 1000, z = 0})
+end");
+		GameMain gm = StartTests.NewScene();
+		Assert.True(Frames.Until(() => Object.FindObjectOfType<UI_GameStart>() != null));
+		Image blocker = new GameObject("Blocker", typeof(RectTransform)).AddComponent<Image>();
+		blocker.transform.position = new Vector3(1000, 1000, 0);
+
+		LuaScriptMgr.lua.DoString("GameMain.DoStart()");
+		Frames.Run(2);
+		var bag = new GameObject("Bag");
+		object[] r = LuaScriptMgr.lua.GetFunction("use").Call(bag);
+
+		Assert.Equal(new object[] { true, true, "GameStart/UI_MessageBox", 52.0, true, true, null, true, false }, r);
+		Assert.NotNull(GameMain.uiRoot.Find("UI_MessageBox(Clone)"));
+		Assert.Equal(gm.transform, bag.transform.parent);
+		Assert.Equal(9000, GameMain.newServerPort);
+	}
+
+	[Fact]
+	public void ObjectFactorySpawnsAndDespawnsFromLuaByName()
+	{
+		string data = StartTests.NewClient("");
+		LuaScriptMgr.Instance.Start();
+		Directory.CreateDirectory(data + "/StreamingAssets");
+		using (ZipArchive zip = ZipFile.Open(data + "/StreamingAssets/cube.unz", ZipArchiveMode.Create))
+		using (var w = new StreamWriter(zip.CreateEntry("cube.prefab").Open()))
+			w.Write(": MeshRenderer\n");
+		LuaState lua = LuaScriptMgr.lua;
+		lua.DoString(@"
+function spawn() return ObjectFactory.Instance:Spawn('Cube', 1, 1) end
+function despawn(t) ObjectFactory.Instance:Despawn('Modle', t) end");
+
+		var first = (Transform)lua.GetFunction("spawn").Call()[0];
+		Assert.True(first.gameObject.activeSelf);
+		Assert.Equal(52f, first.eulerAngles.x, 3);
+		lua.GetFunction("despawn").Call(first);
+		Assert.False(first.gameObject.activeSelf);
+		var again = (Transform)lua.GetFunction("spawn").Call()[0];
+		Assert.Same(first, again);
+		Assert.True(again.gameObject.activeSelf);
+		Assert.Same(ObjectFactory.Instance.modlePool, again.parent.GetComponent<PathologicalGames.SpawnPool>());
 	}
 
 	[Fact]
