@@ -22,5 +22,19 @@ public static class LuaBinder
 		UnityEngine_UI_LoopVerticalScrollRectWrap.Register(L);
 		UnityEngine_UI_ShadowWrap.Register(L);
 		UnityEngine_UI_OutlineWrap.Register(L);
+		UnityEngine_MonoBehaviourWrap.Register(L);
+		GameMainWrap.Register(L);
+		ObjectFactoryWrap.Register(L);
+		UnityEngine_Events_UnityEvent_int_boolWrap.Register(L);
+		UnityEngine_Events_UnityEvent_stringWrap.Register(L);
+		OrbAnimatorWrap.Register(L);
+		FileDialogWrap.Register(L);
+		GUIEmojiTextWrap.Register(L);
+		GUIToggleGroupWrap.Register(L);
+		GUIToggleGroup_GUIToggleGroupEventWrap.Register(L);
+		com_zenveren_C_JuLiangSDKAgentWrap.Register(L);
+		com_zenveren_C_ReYunAgentWrap.Register(L);
+		com_zenveren_Zenveren_WebViewAgentWrap.Register(L);
+		com_zenveren_xiguSDKAgentWrap.Register(L);
 	}
 }
