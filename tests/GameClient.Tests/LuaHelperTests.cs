@@ -24,9 +24,12 @@ public class LuaHelperTests
 	/// <summary>The started client (GameMain up to UI_GameStart, its Lua state bound), its servers on server.</summary>
 	static void StartClient(LocalServer server)
 	{
-		StartTests.NewClient("isMidaLin=1\ncatrack=" + server.Url + "clientlog\nccServer=" + server.Url.TrimEnd('/') + "\n");
+		string data = StartTests.NewClient("isMidaLin=1\ncatrack=" + server.Url + "clientlog\nccServer=" + server.Url.TrimEnd('/') + "\n");
 		StartTests.NewScene();
 		Assert.True(Frames.Until(() => UnityEngine.Object.FindObjectOfType<UI_GameStart>() != null));
+		Directory.CreateDirectory(data + "/Resources/Prefab");
+		File.Copy(Frames.RepoData + "/Resources/Prefab/DownloadUI.prefab", data + "/Resources/Prefab/DownloadUI.prefab");
+		new GameObject("SDKMgr", typeof(SDKMgr));
 	}
 
 	// Runs the script, then its Run(args...), and returns Run's results.
@@ -112,6 +115,39 @@ end", root.transform, box, go, go.transform, root);
 		Assert.Equal(true, r[7]);
 	}
 
+	[Fact]
+	public void BattleEffectsPlayInTheirParentWithinTheLimitsAndHideOnTime()
+	{
+		NewLua();
+		AssetFileManager.InitPathInfo();
+		Bundle(GameConfig.dataPath + "/fx.unz", ("fx.prefab", Encoding.UTF8.GetBytes(": MeshRenderer\n")));
+		var hero = new GameObject("Hero").transform;
+		GameMain.roleTrans = new GameObject("Role").transform;
+		LuaScriptMgr.lua.DoString(@"
+function Play(parent) LuaHelper.Effect_PlayInParent(parent, 'Fx', {x = 1, y = 2, z = 0}, {x = 0, y = 0, z = 0, w = 1}, {x = 2, y = 2, z = 2}, 1) end
+function Count() return LuaHelper.clearBattleEffectRangeCount() end
+function Keep(go) LuaHelper.removeBattleEffectCallback(go) end
+LuaHelper.clearBattleEffectRange()
+LuaHelper.battleEffectCount = 2
+LuaHelper.battleEffectRaduis = 10");
+		for (int i = 0; i < 3; i++) Call("Play", hero);
+		Assert.Equal(2, hero.childCount);
+		Assert.Equal(2.0, Call("Count")[0]);
+		Transform kept = hero.GetChild(0), hidden = hero.GetChild(1);
+		Assert.Equal(new Vector3(1, 2, 0), kept.localPosition);
+		Assert.Equal(Vector3.one * 2, kept.localScale);
+		Call("Keep", kept.gameObject);
+		Frames.Run(35);
+		Assert.True(kept.gameObject.activeSelf && kept.parent == hero);
+		Assert.False(hidden.gameObject.activeSelf);
+		Assert.Equal(0.0, Call("Count")[0]);
+		// Farther than battleEffectRaduis from the role: not played.
+		GameMain.roleTrans.position = new Vector3(0, 50, 0);
+		Call("Play", hero);
+		Assert.Equal(0.0, Call("Count")[0]);
+		LuaHelper.battleEffectCount = LuaHelper.battleEffectRaduis = 0;
+	}
+
 	// A bundle in the stand-in's format: a zip of the named entries.
 	static void Bundle(string path, params (string name, byte[] data)[] entries)
 	{
@@ -168,7 +204,7 @@ end", parent, string.Join(",", png));
 	[Fact]
 	public void HttpRequestCallsBackWithTheBodyOrWithTheErrorAfterItsRetries()
 	{
-		using (var server = new LocalServer((path, body) => path == "/ok" ? LocalServer.Text("body") : null))
+		using (var server = new LocalServer((path, body) => path == "/ok" ? LocalServer.Text("body") : path == "/game.apk" ? new byte[100] : null))
 		{
 			StartClient(server);
 			Lua(@"
@@ -176,6 +212,7 @@ function Run(url)
 	LuaHelper.httpRequest(url .. 'ok', function(text, err) ok = tostring(text) .. '~' .. tostring(err) end)
 	LuaHelper.httpRequest3(url .. 'bad', function(text, err) bad = tostring(text) .. ':' .. tostring(err) end, 5, 2)
 	LuaHelper.HttpPost(url .. 'post', 'a=1')
+	LuaHelper.StartUpdateGame(url .. 'game.apk')
 end
 function Result() return ok, bad end", server.Url);
 			Assert.True(Frames.Until(() => Call("Result").All(x => x != null)));
@@ -185,6 +222,8 @@ function Result() return ok, bad end", server.Url);
 			Assert.Contains("404", (string)r[1]);
 			Assert.Equal(3, server.Requests.Count(q => q.StartsWith("/bad")));
 			Assert.True(Frames.Until(() => server.Requests.Contains("/post a=1")));
+			// The update package goes through the SDK's download.
+			Assert.True(Frames.Until(() => server.Requests.Any(q => q.StartsWith("/game.apk"))));
 		}
 	}
 
