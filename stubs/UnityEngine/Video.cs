@@ -1,8 +1,8 @@
 // Stands in for Unity's VideoPlayer: playing lasts length seconds of game time, then loopPointReached is raised
-// (LuaHelper.SetOnMovieOver). No picture or sound. Plain Unity stand-in.
+// (LuaHelper.SetOnMovieOver). A MonoBehaviour here, so the frame loop updates it. No picture or sound. Plain Unity stand-in.
 namespace UnityEngine.Video
 {
-	public partial class VideoPlayer : Behaviour
+	public partial class VideoPlayer : MonoBehaviour
 	{
 		public delegate void EventHandler(VideoPlayer source);
 		public event EventHandler loopPointReached;
