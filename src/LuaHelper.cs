@@ -1122,7 +1122,13 @@ public class LuaHelper
         ResourceManager.ClearCache();
         GameMain.instance.ClearManagerPanel();
         ClearAllChildren(GameMain.uiRoot.gameObject);
-        GameMain.instance.StartCoroutine(GameMain.instance.Start2());
+        GameMain.instance.StartCoroutine(restart());
+    }
+
+    static IEnumerator restart()
+    {
+        yield return null;
+        yield return GameMain.instance.Start2();
     }
 
     public static long genLong(int high, int low)

@@ -228,6 +228,23 @@ function Result() return ok, bad end", server.Url);
 	}
 
 	[Fact]
+	public void ClientResetStartsTheClientAgainWithANewLuaState()
+	{
+		using (var server = new LocalServer((path, body) => null))
+		{
+			StartClient(server);
+			LuaScriptMgr first = LuaScriptMgr.Instance;
+			GameObject view = UnityEngine.Object.FindObjectOfType<UI_GameStart>().gameObject;
+			LuaScriptMgr.lua.DoString("LuaHelper.ClientReset()");
+			Assert.Same(first, LuaScriptMgr.Instance);
+			Assert.True(Frames.Until(() => LuaScriptMgr.Instance != first && UnityEngine.Object.FindObjectOfType<UI_GameStart>() != null));
+			Assert.True(view == null);
+			Assert.Equal(1, GameMain.uiRoot.childCount);
+			Assert.Equal(2.0, LuaScriptMgr.lua.DoString("return LuaHelper.Xor(1, 3)")[0]);
+		}
+	}
+
+	[Fact]
 	public void DeviceAndNetworkValuesComeFromTheDevice()
 	{
 		NewLua();
