@@ -647,7 +647,7 @@ public class MapCreateMgr : MonoBehaviour
         using (UnityWebRequest req = UnityWebRequest.Get(url))
         {
             yield return req.SendWebRequest();
-            if (mapid != resName.ToLower())
+            if (mapid != GameMain.mapRes.ToLower())
             {
                 Debug.LogFormat("跳转地图后不能再加载地图.....{0}", file);
                 yield break;
@@ -957,9 +957,9 @@ public class MapCreateMgr : MonoBehaviour
         {
             coreX = 2;
         }
-        else if (coreX > rowCount - 2)
+        else if (coreX > rowCount - 4)
         {
-            coreX = rowCount - 2;
+            coreX = rowCount - 4;
         }
         if (coreY < 2)
         {

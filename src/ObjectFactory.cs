@@ -96,8 +96,8 @@ public class ObjectFactory : MonoBehaviour
     {
         
         pool = CreatePoolByType(skillPoolName);
-        CreatePrefabPool("3dModelAgent", pool, 50, 5);
-        CreatePrefabPool("JuFengPo_ShiFa", pool, 50, 5);
+        CreatePrefabPool("3dModelAgent", pool, 5, 50);
+        CreatePrefabPool("JuFengPo_ShiFa", pool, 5, 50);
     }
     public System.Collections.IEnumerator init()
     {
@@ -129,7 +129,7 @@ public class ObjectFactory : MonoBehaviour
             float tmpIndex = index;
             index = tmpIndex + 1;
             string str = prefabNames[key];
-            GameObject objEffect =  Spawn(str).gameObject;
+            GameObject objEffect =  Spawn(str, PoolResType.Effect).gameObject;
             objEffect.SetActive(false);
 
             yield return 0;

@@ -93,9 +93,7 @@ public class ResourceManager
             string url = (GameConfig.dataPath + "assets" + filename);
             SLog.info("WithZLib:" + url);
             data = LZMA.LoadFileFromAPK(GameConfig.dataPath, "assets"+ filename);
-            // Assumes LoadFileFromAPK returned an array; a null result throws here before the
-            // fallback below is reached.
-            SLog.info("data.Length = "+ data.Length);
+            SLog.info("data.Length = "+ (data == null ? 0 : data.Length));
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
@@ -283,15 +281,13 @@ public class ResourceManager
 
     /// <summary>
     /// Returns a sprite, trying the atlasDic wrapper first, then the atlas asset, then PatchAtlas.
-    /// On the wrapper fast path, PatchAtlas is never consulted, so a missing name returns whatever
-    /// the wrapper returns.
     /// </summary>
     public static UnityEngine.Sprite getSprite(string atlasName, string spriteName)
     {
         atlasName = atlasName.ToLower();      
         if (atlasDic.ContainsKey(atlasName))
         {
-            return atlasDic[atlasName].getSprite(spriteName);
+            return atlasDic[atlasName].getSprite(spriteName) ?? PatchAtlas.GetSprite(spriteName);
         }
         
         // Load registers the atlas in atlasDic only if it was cached; the branch below covers that
@@ -590,9 +586,9 @@ public class ResourceManager
                 {
                     if (retryCount == 0)
                     {
-                        // The retry downloads again and runs inside this call; execution then
-                        // continues below with this attempt's state, so events may be sent twice.
-                        yield return requestRes(resName, fileName, 1);
+                        // The retry downloads again and sends the event itself.
+                        yield return requestRes(resName, "/" + fileName, 1);
+                        yield break;
                     }
                     else
                     {
@@ -608,7 +604,8 @@ public class ResourceManager
                 {
                     if (retryCount == 0)
                     {
-                        yield return requestRes(resName, fileName, 1);
+                        yield return requestRes(resName, "/" + fileName, 1);
+                        yield break;
                     }
                     else
                     {
@@ -842,8 +839,7 @@ public class ResourceManager
                 }
                 else
                 {
-                    // Unlike the save failure, no tag is passed here.
-                    callback.Call("error");
+                    callback.Call("error", tag);
                     yield break;
                 }
             }
