@@ -2,6 +2,7 @@
 // name (folders allowed), the extension giving the type as for Resources (".prefab" a view, ".png" a Texture2D,
 // ".wav" an AudioClip, ".txt"/".bytes"/".json" a TextAsset; any other entry an object of the type asked for).
 // A ".spriteatlas" entry is a SpriteAtlas: one line per sprite, each the name of a ".png" entry of the bundle.
+// A ".mat" entry is a Material; its text is the name of its shader.
 // The zip's comment is the bundle's name (LoadFromFile: the file's name). Names are matched ignoring case,
 // as the full entry path or the file name, with or without extension. Plain Unity stand-in.
 using System;
@@ -88,6 +89,8 @@ namespace UnityEngine
 				}
 				asset = atlas;
 			}
+			else if (Path.GetExtension(key).ToLowerInvariant() == ".mat")
+				asset = new Material(Shader.Find(System.Text.Encoding.UTF8.GetString(m_Entries[key]).Trim())) { name = assetName };
 			else asset = Resources.FromBytes(assetName, Path.GetExtension(key), m_Entries[key], type);
 			if (asset == null || !type.IsInstanceOfType(asset)) return null;
 			return m_Loaded[cacheKey] = asset;
