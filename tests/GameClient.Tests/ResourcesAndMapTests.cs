@@ -13,8 +13,15 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Jobs 8-13 and 15: files, assets, sprites, optional downloads, shop images, pools and the map.</summary>
-public class ResourcesAndMapTests
+public class ResourcesAndMapTests : IDisposable
 {
+	public void Dispose()
+	{
+		GameConfig.LocalMode = true;
+		Application.platform = RuntimePlatform.WindowsPlayer;
+		GameMain.roleTrans = null;
+	}
+
 	const string MainLua = @"
 function LuaEntry() end
 got, late = {}, 0
@@ -106,19 +113,10 @@ function Late() return late end";
 			string apk = app + "game.apk";
 			using (var zip = ZipFile.Open(apk, ZipArchiveMode.Create))
 				using (Stream s = zip.CreateEntry("assets/cfg/b.txt").Open()) s.Write(B("apk"));
-			FieldInfo dataPath = typeof(GameConfig).GetField("_dataPath", BindingFlags.NonPublic | BindingFlags.Static);
-			dataPath.SetValue(null, apk);
+			typeof(GameConfig).GetField("_dataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, apk);
 			Application.platform = RuntimePlatform.Android;
-			try
-			{
-				Assert.Equal("apk", S(ResourceManager.ReadFileFromApp("cfg/b.txt")));
-				Assert.Null(ResourceManager.ReadFileFromApp("cfg/none.txt"));
-			}
-			finally
-			{
-				Application.platform = RuntimePlatform.WindowsPlayer;
-				dataPath.SetValue(null, null);
-			}
+			Assert.Equal("apk", S(ResourceManager.ReadFileFromApp("cfg/b.txt")));
+			Assert.Null(ResourceManager.ReadFileFromApp("cfg/none.txt"));
 		}
 	}
 
