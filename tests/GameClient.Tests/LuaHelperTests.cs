@@ -24,7 +24,8 @@ public class LuaHelperTests
 	/// <summary>The started client (GameMain up to UI_GameStart, its Lua state bound), its servers on server.</summary>
 	static void StartClient(LocalServer server)
 	{
-		string data = StartTests.NewClient("isMidaLin=1\ncatrack=" + server.Url + "clientlog\nccServer=" + server.Url.TrimEnd('/') + "\n");
+		string data = StartTests.NewClient("isMidaLin=1\nLocalMode=1\ncatrack=" + server.Url + "clientlog\nccServer=" + server.Url.TrimEnd('/')
+			+ "\nresURL=" + server.Url + "map/\n");
 		StartTests.NewScene();
 		Assert.True(Frames.Until(() => UnityEngine.Object.FindObjectOfType<UI_GameStart>() != null));
 		Directory.CreateDirectory(data + "/Resources/Prefab");
@@ -149,12 +150,51 @@ LuaHelper.battleEffectRaduis = 10");
 	}
 
 	// A bundle in the stand-in's format: a zip of the named entries.
+	static byte[] Zip(params (string name, byte[] data)[] entries)
+	{
+		var ms = new MemoryStream();
+		using (var zip = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
+			foreach (var (name, data) in entries)
+				using (Stream s = zip.CreateEntry(name).Open()) s.Write(data, 0, data.Length);
+		return ms.ToArray();
+	}
+
 	static void Bundle(string path, params (string name, byte[] data)[] entries)
 	{
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
-		using (var zip = new System.IO.Compression.ZipArchive(File.Create(path), System.IO.Compression.ZipArchiveMode.Create))
-			foreach (var (name, data) in entries)
-				using (Stream s = zip.CreateEntry(name).Open()) s.Write(data, 0, data.Length);
+		File.WriteAllBytes(path, Zip(entries));
+	}
+
+	[Fact]
+	public void LoadMapShowsTheMapThroughMapCreateMgr()
+	{
+		using (var server = new LocalServer((path, body) => null))
+		{
+			StartClient(server);
+			string app = GameConfig.dataPath + "/";
+			File.WriteAllText(app + "map_depends.unz", "map_a1=pack1");
+			var pack = new PackageFile();
+			pack.AddFile("map_a1", Zip(("nav_A1.asset", new byte[1]), ("black_A1.txt", new byte[0]),
+				("map_A1.json", Encoding.UTF8.GetBytes("{\"resName\":\"t1\",\"rowCount\":3,\"colCount\":2}"))));
+			pack.Save(app + "pack1.unz");
+			Directory.CreateDirectory(Application.dataPath + "/Resources/Map");
+			File.WriteAllBytes(Application.dataPath + "/Resources/Map/t2d_black.png", new Texture2D(4, 4).EncodeToPNG());
+			var go = new GameObject("MapCreateMgr");
+			go.SetActive(false);
+			MapCreateMgr mgr = go.AddComponent<MapCreateMgr>();
+			mgr.mapParentPos = new GameObject("MapParent").transform;
+			mgr.mapPolyParent = new GameObject("MapPolyParent").transform;
+			mgr.cameraParent = new GameObject("CameraParent");
+			mgr.miniMapCamera = new GameObject("MiniMapCamera", typeof(Camera)).GetComponent<Camera>();
+			mgr.miniMapParent = new GameObject("MiniMapParent");
+			go.SetActive(true);
+			Frames.Run(1);
+			LuaScriptMgr.lua.DoString("LuaHelper.LoadMap('A1')");
+			Assert.Equal("A1", GameMain.mapRes);
+			Assert.Equal("t1", mgr.resName);
+			Assert.Equal((6.6f * 3, 6.6f * 2), (mgr.mapWidth, mgr.mapHeight));
+			Assert.True(Frames.Until(() => server.Requests.Any(q => q.StartsWith("/map/t1/"))));
+		}
 	}
 
 	[Fact]
