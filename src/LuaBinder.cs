@@ -24,5 +24,16 @@ public static class LuaBinder
 		com_zenveren_C_ReYunAgentWrap.Register(L);
 		com_zenveren_Zenveren_WebViewAgentWrap.Register(L);
 		com_zenveren_xiguSDKAgentWrap.Register(L);
+		SuperScrollView_LoopListView2Wrap.Register(L);
+		SuperScrollView_LoopListViewItem2Wrap.Register(L);
+		SuperScrollView_LoopGridViewWrap.Register(L);
+		SuperScrollView_LoopGridViewItemWrap.Register(L);
+		SuperScrollView_LoopGridViewInitParamWrap.Register(L);
+		SuperScrollView_LoopGridViewSettingParamWrap.Register(L);
+		SuperScrollView_LoopStaggeredGridViewWrap.Register(L);
+		SuperScrollView_LoopStaggeredGridViewItemWrap.Register(L);
+		UnityEngine_UI_LoopVerticalScrollRectWrap.Register(L);
+		UnityEngine_UI_ShadowWrap.Register(L);
+		UnityEngine_UI_OutlineWrap.Register(L);
 	}
 }
