@@ -8,8 +8,23 @@ public static class LuaBinder
 	public static void Bind(IntPtr L)
 	{
 		OrbFillWrap.Register(L);
+		LuaHelperWrap.Register(L);
 		PackageFileWrap.Register(L);
 		PackageFileItemWrap.Register(L);
+		UnityEngine_MonoBehaviourWrap.Register(L);
+		GameMainWrap.Register(L);
+		ObjectFactoryWrap.Register(L);
+		UnityEngine_Events_UnityEvent_int_boolWrap.Register(L);
+		UnityEngine_Events_UnityEvent_stringWrap.Register(L);
+		OrbAnimatorWrap.Register(L);
+		FileDialogWrap.Register(L);
+		GUIEmojiTextWrap.Register(L);
+		GUIToggleGroupWrap.Register(L);
+		GUIToggleGroup_GUIToggleGroupEventWrap.Register(L);
+		com_zenveren_C_JuLiangSDKAgentWrap.Register(L);
+		com_zenveren_C_ReYunAgentWrap.Register(L);
+		com_zenveren_Zenveren_WebViewAgentWrap.Register(L);
+		com_zenveren_xiguSDKAgentWrap.Register(L);
 		SuperScrollView_LoopListView2Wrap.Register(L);
 		SuperScrollView_LoopListViewItem2Wrap.Register(L);
 		SuperScrollView_LoopGridViewWrap.Register(L);
