@@ -10,10 +10,13 @@ using Xunit;
 public class StartTests
 {
 	/// <summary>A new launch of the client: a clean scene, Data in a new temporary folder with a config.txt whose
-	/// servers are this class's local server under the path "/test/" (then the lines of config), Main.lua and the
+	/// servers are this class's local server (then the lines of config, which may name others), Main.lua and the
 	/// repository's GameStart views, and the client's process-wide state as at start (GameConfig's cached paths
 	/// and settings, GameMain's log bookkeeping, an empty Lua state).</summary>
-	public static string NewClient(string test, string config, string mainLua = null)
+	public static string NewClient(string config, string mainLua = null) => NewClientOn("any", config, mainLua);
+
+	/// <summary>NewClient with the servers under the path "/test/" of the local server.</summary>
+	static string NewClientOn(string test, string config, string mainLua = null)
 	{
 		reply = path => LocalServer.Text("ok");
 		string data = Frames.NewScene();
@@ -76,7 +79,7 @@ public class StartTests
 	[Fact]
 	public void StartShowsUiGameStartAndLuaEntryGetsTheRootAndTheCameras()
 	{
-		string data = NewClient("t1", "", @"
+		string data = NewClientOn("t1", "", @"
 updates, errors, quit = 0, 0, false
 function LuaEntry(...) got = {...} end
 function Update(dt) updates = updates + 1 if updates > 2 then error('update failed') end end
@@ -106,7 +109,7 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 	public void ChannelLookupSavesTheCodeAndStartGoesOnAfterThreeFailures()
 	{
 		string config = "isMidaLin=1\niskmgetchannel=1\nChannelNumber=\n";
-		NewClient("t2", config);
+		NewClientOn("t2", config);
 		reply = path => LocalServer.Text(path.StartsWith("/t2/ccclient") ? "foo=1\nchannel\r\nchannel=K77\r\n" : "ok");
 		NewScene();
 		Assert.True(Frames.Until(StartShown));
@@ -116,7 +119,7 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 		prefs.Load();
 		Assert.Equal("K77", prefs.GetString("channelCode"));
 
-		NewClient("t2b", config);
+		NewClientOn("t2b", config);
 		reply = path => path.Contains("/ccclient") ? null : LocalServer.Text("ok");
 		NewScene();
 		Assert.True(Frames.Until(StartShown));
@@ -127,7 +130,7 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 	[Fact]
 	public void ErrorLinesAndTheCrashReportReachTheLogServerOncePerFrame()
 	{
-		NewClient("t3", "isMidaLin=1\n");
+		NewClientOn("t3", "isMidaLin=1\n");
 		CrashReport.SimulateCrash("crash-report-text");
 		NewScene();
 		Frames.Run(1);
@@ -149,7 +152,7 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 	[Fact]
 	public void MessageBoxButtonsSendTheirCodesToLuaAndCloseTheBox()
 	{
-		NewClient("t4", "isMidaLin=1\n", @"
+		NewClientOn("t4", "isMidaLin=1\n", @"
 events = {}
 function LuaEntry() end
 function LuaEvent(code, src) events[#events + 1] = code .. ' ' .. tostring(src) end
@@ -180,7 +183,7 @@ function Events() return table.concat(events, ';') end");
 	[Fact]
 	public void TouchOnAMapColliderSendsMinus30WithThePointUnlessUiCoversIt()
 	{
-		NewClient("t5", "isMidaLin=1\n", @"
+		NewClientOn("t5", "isMidaLin=1\n", @"
 events = {}
 function LuaEntry() end
 function LuaEvent(code, t, p) events[#events + 1] = code .. ' ' .. tostring(t) .. (p and (' ' .. p.x .. ',' .. p.y .. ',' .. p.z) or '') end
@@ -215,7 +218,7 @@ function Events() return table.concat(events, ';') end");
 	[Fact]
 	public void PanelsAreKeptByNameReplacedRemovedAndCleared()
 	{
-		NewClient("t6", "isMidaLin=1\n");
+		NewClientOn("t6", "isMidaLin=1\n");
 		GameMain gm = NewScene();
 		Frames.Run(1);
 		var bag = new GameObject("Bag");
@@ -243,7 +246,7 @@ function Events() return table.concat(events, ';') end");
 	[Fact]
 	public void ConfigReadsKeyValueLinesAndTextDecodes()
 	{
-		NewClient("t7", "# comment=1\r\nlang=en_US\r\nslogon=a=b=c\r\n=novalue\r\nnoequals\r\n\r\nyunyingSDKType=12\r\n"
+		NewClientOn("t7", "# comment=1\r\nlang=en_US\r\nslogon=a=b=c\r\n=novalue\r\nnoequals\r\n\r\nyunyingSDKType=12\r\n"
 			+ "yunyingSDKType=oops\r\ncatrack=http://127.0.0.1:9/log\r\n");
 		GameConfig.loadConfig();
 		Assert.Equal("en_US", GameConfig.Language);
