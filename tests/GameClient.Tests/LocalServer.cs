@@ -30,14 +30,17 @@ public sealed class LocalServer : IDisposable
 			{
 				HttpListenerContext ctx;
 				try { ctx = listener.GetContext(); } catch { return; }
-				string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-				string path = ctx.Request.Url.PathAndQuery;
-				Requests.Enqueue(path + " " + body);
-				byte[] reply = null;
-				try { reply = handler(path, body); } catch { }
-				ctx.Response.StatusCode = reply == null ? 404 : 200;
-				if (reply != null) ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-				ctx.Response.Close();
+				try
+				{
+					string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+					string path = ctx.Request.Url.PathAndQuery;
+					Requests.Enqueue(path + " " + body);
+					byte[] reply = handler(path, body);
+					ctx.Response.StatusCode = reply == null ? 404 : 200;
+					if (reply != null) ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+					ctx.Response.Close();
+				}
+				catch { try { ctx.Response.Abort(); } catch { } }
 			}
 		}) { IsBackground = true }.Start();
 	}
