@@ -60,7 +60,6 @@ namespace LuaInterface
 		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern UIntPtr lua_objlen(IntPtr L, int idx);
 		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_touserdata(IntPtr L, int idx);
 		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_topointer(IntPtr L, int idx);
-		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawequal(IntPtr L, int idx1, int idx2);
 		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnil(IntPtr L);
 		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnumber(IntPtr L, double n);
 		[DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushboolean(IntPtr L, int b);
@@ -97,16 +96,6 @@ namespace LuaInterface
 			string s = Marshal.PtrToStringUTF8(p, (int)len);
 			lua_pop(L, 1);
 			return s;
-		}
-
-		public static byte[] lua_tobytes(IntPtr L, int idx)
-		{
-			if (lua_type(L, idx) != LuaTypes.LUA_TSTRING) return null;
-			UIntPtr len;
-			IntPtr p = lua_tolstring(L, idx, out len);
-			byte[] b = new byte[(int)len];
-			Marshal.Copy(p, b, 0, b.Length);
-			return b;
 		}
 
 		public static void lua_pushstring(IntPtr L, string s)

@@ -58,7 +58,5 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine);
 		public void StopCoroutine(Coroutine routine) => EngineLoop.StopCoroutine(this, routine, null);
 		public void StopCoroutine(IEnumerator routine) => EngineLoop.StopCoroutine(this, null, routine);
-		public void StopAllCoroutines() => EngineLoop.StopCoroutine(this, null, null);
-		public static void print(object message) => Debug.Log(message);
 	}
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
 
 	public static partial class Debug
 	{
-		public static bool isDebugBuild => true;
 		public static void Log(object message) => Write(LogType.Log, message);
 		public static void Log(object message, Object context) => Write(LogType.Log, message);
 		public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
@@ -59,19 +58,13 @@ namespace UnityEngine
 		/// <summary>Set by the host (and tests) to the Data folder.</summary>
 		public static string dataPath { get; set; } = Path.Combine(Environment.CurrentDirectory, "Data");
 		public static string persistentDataPath { get { string p = dataPath + "/Persistent"; Directory.CreateDirectory(p); return p; } }
-		public static string streamingAssetsPath => dataPath + "/StreamingAssets";
-		public static string temporaryCachePath { get { string p = dataPath + "/Temp"; Directory.CreateDirectory(p); return p; } }
 		public static string version { get; set; } = "1.0.0";
 		public static string identifier { get; set; } = "com.game.client";
 		public static string productName => "GameClient";
-		public static string unityVersion => "2019.4";
 		public static bool isPlaying => true;
-		public static bool isEditor => false;
-		public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 		public static void Quit() => EngineLoop.Quit();
 		public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
 	}
@@ -80,21 +73,15 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 1280;
 		public static int height { get; set; } = 720;
-		public static float dpi { get; set; } = 96;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-		public static bool fullScreen { get; set; }
 		public static Rect safeArea { get; set; } = new Rect(0, 0, 1280, 720);
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
 
 	public partial struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int tapCount { get; set; }
 	}
 
 	public static partial class Input
@@ -105,17 +92,11 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; set; }
 		public static int touchCount => s_Touches.Length;
 		public static Touch[] touches => (Touch[])s_Touches.Clone();
-		public static Touch GetTouch(int index) => s_Touches[index];
-		public static bool touchSupported => false;
-		public static bool multiTouchEnabled { get; set; } = true;
 		public static bool GetMouseButtonDown(int button) => s_Down.Contains(button);
-		public static bool GetMouseButtonUp(int button) => s_Up.Contains(button);
-		public static bool GetMouseButton(int button) => s_Held.Contains(button);
 
 		/// <summary>Stand-in hook: the button goes down at pos for the next frame.</summary>
 		public static void SimulateMouseDown(int button, Vector3 pos) { mousePosition = pos; s_Down.Add(button); s_Held.Add(button); }
 		/// <summary>Stand-in hook: the button comes up for the next frame.</summary>
-		public static void SimulateMouseUp(int button) { s_Up.Add(button); s_Held.Remove(button); }
 		/// <summary>Stand-in hook: these touches are seen during the next frame.</summary>
 		public static void SimulateTouches(params Touch[] touches) => s_Touches = touches;
 
@@ -126,8 +107,6 @@ namespace UnityEngine
 	public static partial class SystemInfo
 	{
 		public static string deviceModel => "PC";
-		public static string deviceName => Environment.MachineName;
-		public static string deviceUniqueIdentifier => "standin-" + Environment.MachineName;
 		public static string operatingSystem => Environment.OSVersion.ToString();
 		public static int systemMemorySize => 4096;
 	}

@@ -22,7 +22,6 @@ namespace UnityEngine
 		internal static void Unregister(GameObject go) => s_Objects.Remove(go);
 		internal static IEnumerable<GameObject> AllObjects() => s_Objects.ToArray();
 		internal static IEnumerable<GameObject> Roots() => s_Objects.FindAll(g => g.transform.parent == null);
-		internal static int RootIndex(GameObject go) => s_Objects.FindAll(g => g.transform.parent == null).IndexOf(go);
 		internal static void Reparented(GameObject go) { }
 
 		/// <summary>Destroys every object and resets time and input: a clean scene for a test or a new run.</summary>
@@ -295,7 +294,6 @@ namespace UnityEngine
 	{
 		public virtual bool isDone { get; internal set; }
 		public virtual float progress => isDone ? 1 : 0;
-		public bool allowSceneActivation { get; set; } = true;
 		public int priority { get; set; }
 		public event Action<AsyncOperation> completed;
 		internal void Complete() { isDone = true; completed?.Invoke(this); }
@@ -308,9 +306,7 @@ namespace UnityEngine
 		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup => unscaledTime;
-		public static float timeSinceLevelLoad => time;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float fixedTime => time;
 		public static float timeScale { get; set; } = 1;
 		public static int frameCount { get; private set; }
 

@@ -20,7 +20,6 @@ namespace UnityEngine.Events
 		protected void Add(Delegate d) => m_Listeners.Add(d);
 		protected void Remove(Delegate d) => m_Listeners.Remove(d);
 		public void RemoveAllListeners() => m_Listeners.Clear();
-		public int GetPersistentEventCount() => 0;
 		protected IEnumerable<T> Each<T>() where T : Delegate { foreach (Delegate d in m_Listeners.ToArray()) yield return (T)d; }
 	}
 
@@ -80,7 +79,6 @@ namespace UnityEngine.EventSystems
 		protected virtual void OnDisable() { }
 		protected virtual void OnDestroy() { }
 		public virtual bool IsActive() => isActiveAndEnabled;
-		public bool IsDestroyed() => !this;
 	}
 
 	public partial class BaseEventData
@@ -88,8 +86,6 @@ namespace UnityEngine.EventSystems
 		public BaseEventData(EventSystem eventSystem) { currentEventSystem = eventSystem; }
 		public EventSystem currentEventSystem { get; }
 		public bool used { get; private set; }
-		public void Use() => used = true;
-		public GameObject selectedObject { get; set; }
 	}
 
 	public partial class PointerEventData : BaseEventData
@@ -99,20 +95,8 @@ namespace UnityEngine.EventSystems
 		public int pointerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 delta { get; set; }
-		public Vector2 pressPosition { get; set; }
-		public Vector2 scrollDelta { get; set; }
 		public InputButton button { get; set; }
-		public int clickCount { get; set; }
-		public float clickTime { get; set; }
 		public bool dragging { get; set; }
-		public bool eligibleForClick { get; set; }
-		public bool useDragThreshold { get; set; } = true;
-		public GameObject pointerEnter { get; set; }
-		public GameObject pointerPress { get; set; }
-		public GameObject rawPointerPress { get; set; }
-		public GameObject pointerDrag { get; set; }
-		public RaycastResult pointerCurrentRaycast { get; set; }
-		public RaycastResult pointerPressRaycast { get; set; }
 	}
 
 	public partial struct RaycastResult
@@ -122,8 +106,6 @@ namespace UnityEngine.EventSystems
 		public int index { get; set; }
 		public int depth { get; set; }
 		public Vector2 screenPosition { get; set; }
-		public Vector3 worldPosition { get; set; }
-		public bool isValid => gameObject != null;
 	}
 
 	public partial class EventSystem : UIBehaviour
@@ -164,12 +146,9 @@ namespace UnityEngine.EventSystems
 	{
 		public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
 		public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, d) => h.OnPointerClick((PointerEventData)d);
-		public static EventFunction<IPointerDownHandler> pointerDownHandler => (h, d) => h.OnPointerDown((PointerEventData)d);
-		public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, d) => h.OnPointerUp((PointerEventData)d);
 		public static EventFunction<IBeginDragHandler> beginDragHandler => (h, d) => h.OnBeginDrag((PointerEventData)d);
 		public static EventFunction<IDragHandler> dragHandler => (h, d) => h.OnDrag((PointerEventData)d);
 		public static EventFunction<IEndDragHandler> endDragHandler => (h, d) => h.OnEndDrag((PointerEventData)d);
-		public static EventFunction<IDropHandler> dropHandler => (h, d) => h.OnDrop((PointerEventData)d);
 
 		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
 		{

@@ -69,8 +69,6 @@ namespace UnityEngine.Networking
 		public bool isHttpError => m_HttpError;
 		public Result result => !m_Done ? Result.InProgress : m_NetworkError ? Result.ConnectionError : m_HttpError ? Result.ProtocolError : Result.Success;
 		public long responseCode { get; private set; }
-		public float downloadProgress => m_Done ? 1 : 0;
-		public ulong downloadedBytes => (ulong)(downloadHandler?.data?.Length ?? 0);
 
 		public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, "GET", new DownloadHandlerBuffer(), null);
 		public static UnityWebRequest Post(string uri, string postData)
@@ -79,8 +77,6 @@ namespace UnityEngine.Networking
 			return new UnityWebRequest(uri, "POST", new DownloadHandlerBuffer(), up);
 		}
 		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
-		public void SetRequestHeader(string name, string value) => m_Headers[name] = value;
 
 		public UnityWebRequestAsyncOperation SendWebRequest()
 		{

@@ -19,7 +19,6 @@ namespace UnityEngine
 		internal virtual string GetName() => m_Name ?? "";
 		internal virtual void SetName(string value) => m_Name = value;
 		public HideFlags hideFlags { get; set; }
-		public int GetInstanceID() => RuntimeHelpers.GetHashCode(this);
 
 		public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.m_Destroyed;
 		public static bool operator ==(Object a, Object b)

@@ -8,7 +8,6 @@ namespace UnityEngine
 	public partial class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 		public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 	}
 
@@ -33,9 +32,7 @@ namespace UnityEngine
 		public int value { get; set; }
 		public static implicit operator int(LayerMask m) => m.value;
 		public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-		public static string LayerToName(int layer) => s_Names.TryGetValue(layer, out string n) ? n : "";
 		public static int NameToLayer(string name) { foreach (var p in s_Names) if (p.Value == name) return p.Key; return -1; }
-		public static int GetMask(params string[] names) { int m = 0; foreach (string n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
 	}
 
 	public static partial class Physics

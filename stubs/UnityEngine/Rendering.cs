@@ -13,9 +13,7 @@ namespace UnityEngine
 	public partial class Shader : Object
 	{
 		public static int globalMaximumLOD { get; set; } = int.MaxValue;
-		public int maximumLOD { get; set; }
 		public static Shader Find(string name) => new Shader { name = name };
-		public static int PropertyToID(string name) => name.GetHashCode();
 	}
 
 	public partial class Material : Object
@@ -25,25 +23,16 @@ namespace UnityEngine
 		public Material(Shader shader) { this.shader = shader; name = shader?.name ?? ""; }
 		public Material(Material source) { shader = source.shader; name = source.name; foreach (var p in source.m_Props) m_Props[p.Key] = p.Value; }
 		T Get<T>(string n, T def) => m_Props.TryGetValue(n, out object v) ? (T)v : def;
-		public bool HasProperty(string n) => m_Props.ContainsKey(n);
 		public float GetFloat(string n) => Get(n, 0f);
 		public void SetFloat(string n, float v) => m_Props[n] = v;
-		public int GetInt(string n) => (int)Get(n, 0f);
-		public void SetInt(string n, int v) => m_Props[n] = (float)v;
 		public Color GetColor(string n) => Get(n, Color.white);
 		public void SetColor(string n, Color v) => m_Props[n] = v;
-		public Vector4 GetVector(string n) => Get(n, Vector4.zero);
-		public void SetVector(string n, Vector4 v) => m_Props[n] = v;
 		public Texture GetTexture(string n) => Get<Texture>(n, null);
 		public void SetTexture(string n, Texture v) => m_Props[n] = v;
 		public Vector2 GetTextureOffset(string n) => Get(n + "_ST_Offset", Vector2.zero);
 		public void SetTextureOffset(string n, Vector2 v) => m_Props[n + "_ST_Offset"] = v;
-		public Vector2 GetTextureScale(string n) => Get(n + "_ST_Scale", Vector2.one);
-		public void SetTextureScale(string n, Vector2 v) => m_Props[n + "_ST_Scale"] = v;
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-		public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
-		public int renderQueue { get; set; } = 2000;
 	}
 
 	public partial class Renderer : Component
@@ -57,9 +46,6 @@ namespace UnityEngine
 			get { if (m_Instance == null && m_Shared != null) m_Shared = m_Instance = new Material(m_Shared); return m_Instance; }
 			set { m_Shared = m_Instance = value; }
 		}
-		public Material[] sharedMaterials { get => m_Shared != null ? new[] { m_Shared } : new Material[0]; set => sharedMaterial = value.Length > 0 ? value[0] : null; }
-		public Material[] materials { get => material != null ? new[] { material } : new Material[0]; set => material = value.Length > 0 ? value[0] : null; }
-		public int sortingOrder { get; set; }
 		public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 	}
 
@@ -82,13 +68,7 @@ namespace UnityEngine
 		public float fieldOfView { get; set; } = 60;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000;
 		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; }
-		public int pixelWidth => Screen.width;
-		public int pixelHeight => Screen.height;
 		public float aspect => (float)Screen.width / Screen.height;
 
 		// Screen point -> point at distance z in front of the camera (orthographic or perspective).
@@ -98,15 +78,6 @@ namespace UnityEngine
 			float nx = (p.x / Screen.width - 0.5f) * 2, ny = (p.y / Screen.height - 0.5f) * 2;
 			return transform.position + transform.rotation * new Vector3(nx * halfH * aspect, ny * halfH, p.z);
 		}
-		public Vector3 WorldToScreenPoint(Vector3 w)
-		{
-			Vector3 l = Quaternion.Inverse(transform.rotation) * (w - transform.position);
-			float halfH = orthographic ? orthographicSize : l.z * Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2);
-			if (halfH == 0) halfH = 1e-6f;
-			return new Vector3((l.x / (halfH * aspect) / 2 + 0.5f) * Screen.width, (l.y / halfH / 2 + 0.5f) * Screen.height, l.z);
-		}
-		public Vector3 ViewportToWorldPoint(Vector3 v) => ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
-		public Vector3 WorldToViewportPoint(Vector3 w) { Vector3 s = WorldToScreenPoint(w); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			if (orthographic)
@@ -213,13 +184,6 @@ namespace UnityEngine
 			s.Write(tail, 0, 4);
 		}
 		static IEnumerable<byte> Crc(byte[] b, int from) { for (int i = from; i < b.Length; i++) yield return b[i]; }
-	}
-
-	public static partial class ImageConversion
-	{
-		public static bool LoadImage(this Texture2D tex, byte[] data) => tex.LoadImage(data);
-		public static bool LoadImage(this Texture2D tex, byte[] data, bool markNonReadable) => tex.LoadImage(data);
-		public static byte[] EncodeToPNG(this Texture2D tex) => tex.EncodeToPNG();
 	}
 
 	public partial class Sprite : Object

@@ -48,8 +48,6 @@ namespace UnityEngine
 			r.Complete();
 			return r;
 		}
-		public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
-		public static void UnloadAsset(Object asset) { }
 
 		/// <summary>Turns an asset file's bytes into the object its extension names (shared with the AssetBundle stand-in).</summary>
 		public static Object FromBytes(string name, string extension, byte[] data, Type type)

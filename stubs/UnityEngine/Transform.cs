@@ -53,18 +53,6 @@ namespace UnityEngine
 		}
 		static float Div(float a, float b) => b == 0 ? 0 : a / b;
 
-		public int GetSiblingIndex() => m_Parent != null ? m_Parent.m_Children.IndexOf(this) : EngineLoop.RootIndex(m_GameObject);
-		public void SetSiblingIndex(int index)
-		{
-			if (m_Parent == null) return;
-			m_Parent.m_Children.Remove(this);
-			m_Parent.m_Children.Insert(Math.Max(0, Math.Min(index, m_Parent.m_Children.Count)), this);
-		}
-		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-		public void DetachChildren() { foreach (Transform c in m_Children.ToArray()) c.SetParent(null); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
-
 		// A path of child names separated by '/', inactive children included.
 		public Transform Find(string path)
 		{
@@ -80,7 +68,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) => Find(path);
 
 		public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
 		public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
@@ -109,8 +96,6 @@ namespace UnityEngine
 			Vector3 s = lossyScale, d = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 		public void Translate(Vector3 d) => m_LocalPosition += m_LocalRotation * d;
 		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 		public void Rotate(Vector3 euler) => m_LocalRotation = m_LocalRotation * Quaternion.Euler(euler);
@@ -121,8 +106,6 @@ namespace UnityEngine
 
 	public partial class RectTransform : Transform
 	{
-		public enum Axis { Horizontal, Vertical }
-		public enum Edge { Left, Right, Top, Bottom }
 
 		Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f);
 		Vector2 m_SizeDelta = new Vector2(100, 100), m_Pivot = new Vector2(0.5f, 0.5f);
@@ -149,11 +132,6 @@ namespace UnityEngine
 			get => (Vector2)localPosition - AnchorReference;
 			set { Vector2 r = AnchorReference; localPosition = new Vector3(r.x + value.x, r.y + value.y, localPosition.z); }
 		}
-		public Vector3 anchoredPosition3D
-		{
-			get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, localPosition.z); }
-			set { anchoredPosition = value; localPosition = new Vector3(localPosition.x, localPosition.y, value.z); }
-		}
 		public Rect rect
 		{
 			get
@@ -173,14 +151,6 @@ namespace UnityEngine
 		{
 			get => anchoredPosition + Vector2.Scale(m_SizeDelta, Vector2.one - m_Pivot);
 			set { Vector2 d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, m_Pivot); }
-		}
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			Rect pr = ParentRect;
-			Vector2 s = sizeDelta;
-			if (axis == Axis.Horizontal) s.x = size - (m_AnchorMax.x - m_AnchorMin.x) * pr.width;
-			else s.y = size - (m_AnchorMax.y - m_AnchorMin.y) * pr.height;
-			sizeDelta = s;
 		}
 		public void GetWorldCorners(Vector3[] corners)
 		{
@@ -210,11 +180,6 @@ namespace UnityEngine
 		public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
 		{
 			localPoint = rect.InverseTransformPoint(new Vector3(screenPoint.x, screenPoint.y, rect.position.z));
-			return true;
-		}
-		public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
-		{
-			worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect.position.z);
 			return true;
 		}
 	}

@@ -22,7 +22,6 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
 	public enum HorizontalWrapMode { Wrap, Overflow }
-	public enum VerticalWrapMode { Truncate, Overflow }
 
 	[RequireComponent(typeof(RectTransform))]
 	public abstract partial class Graphic : UIBehaviour
@@ -38,13 +37,10 @@ namespace UnityEngine.UI
 		public virtual void SetLayoutDirty() { }
 		public virtual void SetMaterialDirty() { }
 		public void RegisterDirtyVerticesCallback(UnityAction action) => m_OnDirtyVertsCallback += action;
-		public void UnregisterDirtyVerticesCallback(UnityAction action) => m_OnDirtyVertsCallback -= action;
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { Color c = color; c.a = alpha; color = c; }
 	}
 
 	public abstract partial class MaskableGraphic : Graphic
 	{
-		public bool maskable { get; set; } = true;
 	}
 
 	public partial class Text : MaskableGraphic
@@ -65,10 +61,8 @@ namespace UnityEngine.UI
 		public int fontSize { get; set; } = 14;
 		public FontStyle fontStyle { get; set; }
 		public TextAnchor alignment { get; set; }
-		public bool supportRichText { get; set; } = true;
 		public float lineSpacing { get; set; } = 1;
 		public HorizontalWrapMode horizontalOverflow { get; set; }
-		public VerticalWrapMode verticalOverflow { get; set; }
 		// No font rendering: a character is taken as half the font size wide, a full-width (CJK) one as the full size.
 		public virtual float preferredWidth
 		{
@@ -79,36 +73,28 @@ namespace UnityEngine.UI
 				return w;
 			}
 		}
-		public virtual float preferredHeight => fontSize * lineSpacing * (1 + m_Text.Split('\n').Length - 1);
 	}
 
 	public partial class Image : MaskableGraphic
 	{
 		public enum Type { Simple, Sliced, Tiled, Filled }
-		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 		[SerializeField] Sprite m_Sprite;
 		[SerializeField] float m_FillAmount = 1;
 		public Sprite sprite { get => m_Sprite; set { m_Sprite = value; SetAllDirty(); } }
-		public Sprite overrideSprite { get => m_Sprite; set => sprite = value; }
 		public Type type { get; set; }
-		public FillMethod fillMethod { get; set; }
 		public float fillAmount { get => m_FillAmount; set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); } }
-		public bool preserveAspect { get; set; }
-		public void SetNativeSize() { if (m_Sprite != null && rectTransform != null) rectTransform.sizeDelta = m_Sprite.rect.size; }
 	}
 
 	public partial class RawImage : MaskableGraphic
 	{
 		[SerializeField] Texture m_Texture;
 		public Texture texture { get => m_Texture; set { m_Texture = value; SetVerticesDirty(); } }
-		public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
 	}
 
 	public partial class Selectable : UIBehaviour
 	{
 		[SerializeField] bool m_Interactable = true;
 		public bool interactable { get => m_Interactable; set => m_Interactable = value; }
-		public Graphic targetGraphic { get; set; }
 		public virtual bool IsInteractable() => m_Interactable;
 	}
 
@@ -129,7 +115,6 @@ namespace UnityEngine.UI
 		[SerializeField] bool m_IsOn;
 		public ToggleEvent onValueChanged = new ToggleEvent();
 		public bool isOn { get => m_IsOn; set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
-		public void SetIsOnWithoutNotify(bool value) => m_IsOn = value;
 		public virtual void OnPointerClick(PointerEventData eventData)
 		{
 			if (IsActive() && IsInteractable()) isOn = !isOn;
@@ -146,8 +131,6 @@ namespace UnityEngine.UI
 		public float minValue { get => m_MinValue; set { m_MinValue = value; Set(m_Value, true); } }
 		public float maxValue { get => m_MaxValue; set { m_MaxValue = value; Set(m_Value, true); } }
 		public virtual float value { get => m_Value; set => Set(value, true); }
-		public float normalizedValue { get => Mathf.InverseLerp(m_MinValue, m_MaxValue, m_Value); set => this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
-		public void SetValueWithoutNotify(float input) => Set(input, false);
 		void Set(float input, bool notify)
 		{
 			float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
@@ -167,7 +150,6 @@ namespace UnityEngine.UI
 		[SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 		public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-		public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
 		public ContentType contentType { get; set; }
 		public int characterLimit { get; set; }
 		public Text textComponent { get; set; }
@@ -184,6 +166,5 @@ namespace UnityEngine.UI
 				m_OnValueChanged.Invoke(value);
 			}
 		}
-		public void SetTextWithoutNotify(string input) { m_Text = input ?? ""; }
 	}
 }
