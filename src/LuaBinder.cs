@@ -18,6 +18,7 @@ public static class LuaBinder
 		UnityEngine_Events_UnityEvent_stringWrap.Register(L);
 		OrbAnimatorWrap.Register(L);
 		FileDialogWrap.Register(L);
+		UnityEngine_UI_TextWrap.Register(L);
 		GUIEmojiTextWrap.Register(L);
 		GUIToggleGroupWrap.Register(L);
 		GUIToggleGroup_GUIToggleGroupEventWrap.Register(L);

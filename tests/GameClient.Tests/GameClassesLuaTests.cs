@@ -132,6 +132,7 @@ end");
 		LuaState lua = NewLua(@"
 clicked = {}
 function listen(t)
+	t.text = '[#3]go <a href=item_1001>Sword</a> now'
 	t.onClick:AddListener(function(href) clicked[#clicked + 1] = href end)
 end
 function click(t, ev, links)
@@ -144,7 +145,6 @@ end");
 		((RectTransform)go.transform).sizeDelta = new Vector2(400, 40);
 		go.transform.position = new Vector3(200, 300, 0);
 		// The face takes one 20-wide place, "go " 30: "Sword" spans x 50..100 of the rect, y 300..320 on screen.
-		t.text = "[#3]go <a href=item_1001>Sword</a> now";
 		lua.GetFunction("listen").Call(t);
 		var click = lua.GetFunction("click");
 
