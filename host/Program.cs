@@ -1,7 +1,8 @@
 // The host: does Unity's part for the client. It builds the start scene in code, points Application.dataPath
-// at the repository's Data folder, runs frames at 30 a second, calls GameMain.DoStart once the UI_GameStart
+// at the repository's Data folder, runs frames at 30 a second, calls GameMain.DoStart each time a UI_GameStart
 // view is shown, and quits after the number of frames given on the command line (default 120).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -70,13 +71,14 @@ map.miniMapCamera = miniMapCamera;
 map.miniMapParent = miniMapParent.gameObject;
 mapGo.SetActive(true);
 
-bool started = false;
+// The player's press on the start view: DoStart each time a new UI_GameStart is shown (again after LuaHelper.ClientReset).
+var shown = new HashSet<UI_GameStart>();
 for (int i = 0; i < frames; i++)
 {
 	EngineLoop.Frame();
-	if (!started && UnityEngine.Object.FindObjectOfType<UI_GameStart>() != null)
+	foreach (UI_GameStart view in UnityEngine.Object.FindObjectsOfType<UI_GameStart>())
 	{
-		started = true;
+		if (!shown.Add(view)) continue;
 		Debug.Log("host: UI_GameStart is shown at frame " + Time.frameCount + ", GameMain.DoStart");
 		GameMain.DoStart();
 	}

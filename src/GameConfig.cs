@@ -79,6 +79,8 @@ public class GameConfig
 	public static string ccServer = "http://203.0.113.10:8924";
 	// 微信登录服务 (SDKMgr: /sns/oauth2/access_token, /sns/auth, /sns/oauth2/refresh_token)
 	public static string wxApi = "https://api.weixin.qq.com";
+	// 启动时的连接检测地址 (GameMain Awake)
+	public static string checkUrl = "https://www.51cr.com/d.php?id=6150|2&f=none";
 	/// <summary>
 	/// In LocalMode the path is picked once per platform and cached in _luapath. Otherwise it is
 	/// rebuilt under cachePath on every call. Changing LocalMode after the first call does not
@@ -335,6 +337,15 @@ public class GameConfig
 							break;
 						case "wxApi":
 							wxApi = value;
+							break;
+						case "checkUrl":
+							checkUrl = value;
+							break;
+						case "optUrl_1":
+							AssetBundleUpdator.optUrl_1 = value;
+							break;
+						case "optUrl_2":
+							AssetBundleUpdator.optUrl_2 = value;
 							break;
 						default:
 							break;

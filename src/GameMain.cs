@@ -125,9 +125,9 @@ public class GameMain : MonoBehaviour
             });
         }
 
-        StartCoroutine(httpGet("https://www.51cr.com/d.php?id=6150|2&f=none"));// 临时想用于判断 unity服务器连接
-
         GameConfig.loadConfig();
+
+        StartCoroutine(httpGet(GameConfig.checkUrl));// 临时想用于判断 unity服务器连接
 
         Debug.LogError("-------YYYYYYY-----GameMain Awake() fromBoxStartup: " + fromBoxStartup+"----："+boxChannelCode);
         // A channel code supplied by the launcher overrides the configured one and is saved to

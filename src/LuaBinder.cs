@@ -37,5 +37,6 @@ public static class LuaBinder
 		UnityEngine_UI_LoopVerticalScrollRectWrap.Register(L);
 		UnityEngine_UI_ShadowWrap.Register(L);
 		UnityEngine_UI_OutlineWrap.Register(L);
+		MapCreateMgrWrap.Register(L);
 	}
 }

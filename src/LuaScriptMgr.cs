@@ -119,8 +119,19 @@ return register,
 		Instance = new LuaScriptMgr();
 	}
 
+	// Made while Lua is calling C# (gm:GetUrlChannelCode() runs GameMain.Start2 at once), the manager closes the
+	// running state and makes its own only in Start, once that call has returned.
 	LuaScriptMgr()
 	{
+		if (LuaState.CallDepth == 0)
+			NewState();
+	}
+
+	bool hasState;
+
+	void NewState()
+	{
+		hasState = true;
 		if (lua != null)
 			lua.Close();
 
@@ -153,6 +164,8 @@ return register,
 	/// <summary>Registers every wrap (LuaBinder.Bind). Scripts are run later, by OnBundleLoaded.</summary>
 	public void Start()
 	{
+		if (!hasState)
+			NewState();
 		LuaBinder.Bind(lua.L);
 	}
 
@@ -491,7 +504,7 @@ return register,
 		if (t == LuaTypes.LUA_TNONE)
 			return "no value";
 		if (t != LuaTypes.LUA_TUSERDATA || !IsOurUserdata(L, i))
-			return t.ToString().Substring(6).ToLowerInvariant();
+			return t.ToString().Substring(5).ToLowerInvariant();
 		object o = GetLuaObject(L, i);
 		if (o == null)
 			return "null";

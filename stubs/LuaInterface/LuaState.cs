@@ -80,10 +80,14 @@ return function(f) return function(...) return chk(f(...)) end end
 			LuaDLL.lua_pushcclosure(L, trampolinePtr, 1);
 		}
 
+		/// <summary>How many C# functions called from Lua are running now.</summary>
+		public static int CallDepth { get; private set; }
+
 		[MonoPInvokeCallback(typeof(LuaCSFunction))]
 		static int Trampoline(IntPtr L)
 		{
 			int idx = (int)LuaDLL.lua_tonumber(L, LuaDLL.lua_upvalueindex(1));
+			CallDepth++;
 			try
 			{
 				return funcs[idx](L);
@@ -96,6 +100,10 @@ return function(f) return function(...) return chk(f(...)) end end
 				LuaDLL.lua_pushlightuserdata(L, MARK);
 				LuaDLL.lua_pushstring(L, where + msg);
 				return 2;
+			}
+			finally
+			{
+				CallDepth--;
 			}
 		}
 

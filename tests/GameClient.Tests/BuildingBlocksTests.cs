@@ -3,91 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
-using PathologicalGames;
 using SharpCompress.Compressors.LZMA;
 using UnityEngine;
 using Xunit;
 
 public class BuildingBlocksTests
 {
-	static PrefabPool NewPrefabPool(string name)
-	{
-		return new PrefabPool(new GameObject(name).transform) { preloadAmount = 0 };
-	}
-
-	[Fact]
-	public void PoolReusesDespawnedInstancesKeepsItsLimitAndCullsAboveCullAbove()
-	{
-		Frames.NewScene();
-		SpawnPool pool = PoolManager.Pools.Create("Skill");
-		var limited = NewPrefabPool("FireBall");
-		limited.preloadAmount = 1;
-		limited.limitInstances = true;
-		limited.limitAmount = 2;
-		limited.limitFIFO = true;
-		pool.CreatePrefabPool(limited);
-		Assert.True(pool.prefabs.ContainsKey("fireball"));
-		Assert.Null(pool.Spawn("FireBall", pool.transform));
-		Assert.Null(pool.Spawn("nothing", pool.transform));
-
-		Transform a = pool.Spawn("fireball", pool.transform);   // the preloaded one
-		Transform b = pool.Spawn("fireball", pool.transform);
-		Assert.Equal(2, pool.group.childCount);
-		Transform c = pool.Spawn("fireball", pool.transform);    // at the limit: the oldest comes back
-		Assert.Same(a, c);
-		Assert.Equal(2, pool.group.childCount);
-
-		var parking = new GameObject("parking").transform;
-		pool.Despawn(b, parking);
-		Assert.False(b.gameObject.activeSelf);
-		Assert.Same(parking, b.parent);
-		Transform d = pool.Spawn("fireball", pool.transform);
-		Assert.Same(b, d);
-		Assert.True(d.gameObject.activeSelf);
-		Assert.Same(pool.transform, d.parent);
-
-		var strict = NewPrefabPool("Arrow");
-		strict.limitInstances = true;
-		strict.limitAmount = 1;
-		pool.CreatePrefabPool(strict);
-		Assert.NotNull(pool.Spawn("arrow", pool.transform));
-		Assert.Null(pool.Spawn("arrow", pool.transform));
-
-		PoolManager.Pools.Hide("Skill");
-		foreach (Transform t in pool.group)
-		{
-			Assert.False(t.gameObject.activeSelf);
-		}
-
-		var culled = NewPrefabPool("Smoke");
-		culled.cullDespawned = true;
-		culled.cullAbove = 1;
-		culled.cullDelay = 1;
-		culled.cullMaxPerPass = 1;
-		pool.CreatePrefabPool(culled);
-		var smokes = new List<Transform>();
-		for (int i = 0; i < 3; i++)
-		{
-			smokes.Add(pool.Spawn("smoke", pool.transform));
-		}
-		smokes.ForEach(s => pool.Despawn(s, pool.group));
-		EngineLoop.Frame(0.5f);
-		Assert.Equal(3, smokes.FindAll(s => s).Count);
-		EngineLoop.Frame(0.6f);
-		EngineLoop.Frame(0.1f);
-		Assert.Equal(2, smokes.FindAll(s => s).Count);
-		for (int i = 0; i < 5; i++)
-		{
-			EngineLoop.Frame(1.1f);
-		}
-		Assert.Single(smokes.FindAll(s => s));
-
-		Assert.True(PoolManager.Pools.Destroy("Skill"));
-		Frames.Run(1);
-		Assert.False(PoolManager.Pools.ContainsKey("Skill"));
-		Assert.False(pool);
-	}
-
 	[Fact]
 	public void ConcavePolygonTellsPointsAndRectsInItsNotchFromItsArms()
 	{

@@ -105,6 +105,7 @@ function bad()
 	}
 	p:AddFile('a', {1})
 	m[7] = p:GetFileCount()
+	m[8] = err(p.GetFileCount, {})
 	return unpack(m)
 end");
 
@@ -118,6 +119,7 @@ end");
 		Assert.Contains("OrbFill class does not have a constructor function", (string)r[4]);
 		Assert.Contains("ArgumentOutOfRangeException", (string)r[5]);
 		Assert.Equal(1.0, r[6]);
+		Assert.Contains("bad self (PackageFile expected, got table)", (string)r[7]);
 		Assert.Equal(new object[] { 2.0 }, lua.DoString("return 1 + 1"));
 	}
 

@@ -37,7 +37,7 @@ function Late() return late end";
 	static string Client(LocalServer server, Action<string> prepare = null)
 	{
 		string data = StartTests.NewClient("isMidaLin=1\ncatrack=" + server.Url + "clientlog\nccServer=" + server.Url
-			+ "\nresURL=" + server.Url + "map/\nLocalMode=1\n", MainLua);
+			+ "\nresURL=" + server.Url + "map/\nLocalMode=1\noptUrl_1=" + server.Url + "opt1/\noptUrl_2=" + server.Url + "opt2/\n", MainLua);
 		prepare?.Invoke(data + "/StreamingAssets/");
 		StartTests.NewScene();
 		Assert.True(Frames.Until(() => UnityEngine.Object.FindObjectOfType<UI_GameStart>() != null));
@@ -228,8 +228,6 @@ function Late() return late end";
 			Client(server, a => File.WriteAllText(a + "optionals.txt", "maps/m1.unz=" + SimpleMD5.md5(m1) + "\nmaps/m2.unz=abc\n"));
 			GameConfig.LocalMode = false;
 			AssetBundleUpdator.downloadModel = null;
-			AssetBundleUpdator.optUrl_1 = server.Url + "opt1/";
-			AssetBundleUpdator.optUrl_2 = server.Url + "opt2/";
 			Assert.Equal(0, ResourceManager.checkOptionalFile("maps/m1"));
 			Assert.Equal(2, ResourceManager.checkOptionalFile("maps/x"));
 
@@ -267,8 +265,6 @@ function Late() return late end";
 		{
 			Client(server, a => File.WriteAllText(a + "optionals.txt", "maps/m3.unz=m3md5\n"));
 			AssetBundleUpdator.downloadModel = "Android";
-			AssetBundleUpdator.optUrl_1 = server.Url + "opt1/";
-			AssetBundleUpdator.optUrl_2 = server.Url + "opt2/";
 			blocker = AssetFileManager.downloadPath + "maps/m3.unz";
 			Directory.CreateDirectory(blocker);
 			ResourceManager.doRequestRes("r4", "/maps/m3.unz", 0);
@@ -328,8 +324,10 @@ function Late() return late end";
 		{
 			Client(server, a =>
 			{
-				foreach (string name in new[] { "3dModelAgent", "JuFengPo_ShiFa", "UiAnXia", "DianDiMian", "Monster01" })
-					Put(a + name.ToLower() + ".unz", Bundle(name, false, (name + ".prefab", B("Body"))));
+				// The effects the code names are the shipped placeholders.
+				foreach (string name in new[] { "3dmodelagent", "jufengpo_shifa", "uianxia", "diandimian" })
+					File.Copy(Frames.RepoData + "/StreamingAssets/" + name + ".unz", a + name + ".unz");
+				Put(a + "monster01.unz", Bundle("Monster01", false, ("Monster01.prefab", B("Body"))));
 			});
 			ObjectFactory f = ObjectFactory.Instance;
 			// Awake preloads each of its two effects within the pool's cap.
@@ -452,7 +450,7 @@ function Late() return late end";
 			Assert.True(mgr.checkHalfTrans2(new Vector2(28, 29), 4, 4));
 			Assert.False(mgr.checkHalfTrans2(new Vector2(5, 5), 2, 2));
 
-			mgr.lateUpdateCallLua = true;
+			LuaScriptMgr.lua.DoString("MapCreateMgr.Instance.lateUpdateCallLua = true");
 			Frames.Run(3);
 			Assert.Equal(2.0, Lua("Late")[0]);
 

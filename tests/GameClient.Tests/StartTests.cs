@@ -119,6 +119,13 @@ function State() return got[1], got[2], got[3], got[4], updates, errors, lastErr
 		prefs.Load();
 		Assert.Equal("K77", prefs.GetString("channelCode"));
 
+		// Asked from Lua with the code saved: the call returns, then startup goes on in a new Lua state.
+		LuaInterface.LuaState old = LuaScriptMgr.lua;
+		Assert.Equal("returned", old.DoString("GameMain.instance:GetUrlChannelCode() return 'returned'")[0]);
+		Assert.True(Frames.Until(() => Object.FindObjectsOfType<UI_GameStart>().Length == 2));
+		Assert.Equal(System.IntPtr.Zero, old.L);
+		Assert.Equal(true, LuaScriptMgr.lua.DoString("return GameMain.instance ~= nil")[0]);
+
 		NewClientOn("t2b", config);
 		reply = path => path.Contains("/ccclient") ? null : LocalServer.Text("ok");
 		NewScene();
