@@ -12,7 +12,7 @@ namespace SuperScrollView
 {
 	public class LoopGridView : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
 	{
-		List<GridViewItemPrefabConfData> mItemPrefabDataList = new List<GridViewItemPrefabConfData>();
+		[SerializeField] List<GridViewItemPrefabConfData> mItemPrefabDataList = new List<GridViewItemPrefabConfData>();
 		GridItemArrangeType mArrangeType = GridItemArrangeType.TopLeftToBottomRight;
 		GridFixedType mGridFixedType = GridFixedType.ColumnCountFixed;
 		int mFixedRowOrColumnCount = 1;

@@ -13,7 +13,7 @@ namespace SuperScrollView
 {
 	public class LoopListView2 : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
 	{
-		List<ItemPrefabConfData> mItemPrefabDataList = new List<ItemPrefabConfData>();
+		[SerializeField] List<ItemPrefabConfData> mItemPrefabDataList = new List<ItemPrefabConfData>();
 		ListItemArrangeType mArrangeType = ListItemArrangeType.TopToBottom;
 		List<LoopListViewItem2> mItemList = new List<LoopListViewItem2>();
 		List<LoopListViewItem2> mTmpRecycledItemList = new List<LoopListViewItem2>();

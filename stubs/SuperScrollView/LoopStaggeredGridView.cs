@@ -13,7 +13,7 @@ namespace SuperScrollView
 {
 	public class LoopStaggeredGridView : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
 	{
-		List<StaggeredGridItemPrefabConfData> mItemPrefabDataList = new List<StaggeredGridItemPrefabConfData>();
+		[SerializeField] List<StaggeredGridItemPrefabConfData> mItemPrefabDataList = new List<StaggeredGridItemPrefabConfData>();
 		ListItemArrangeType mArrangeType = ListItemArrangeType.TopToBottom;
 		List<StaggeredGridItemGroup> mItemGroupList = new List<StaggeredGridItemGroup>();
 		List<ItemIndexData> mItemIndexDataList = new List<ItemIndexData>();

@@ -91,7 +91,7 @@ namespace UnityEngine
 			}
 			else if (Path.GetExtension(key).ToLowerInvariant() == ".mat")
 				asset = new Material(Shader.Find(System.Text.Encoding.UTF8.GetString(m_Entries[key]).Trim())) { name = assetName };
-			else asset = Resources.FromBytes(assetName, Path.GetExtension(key), m_Entries[key], type);
+			else asset = Resources.FromBytes(assetName, Path.GetExtension(key), m_Entries[key], type, this);
 			if (asset == null || !type.IsInstanceOfType(asset)) return null;
 			return m_Loaded[cacheKey] = asset;
 		}

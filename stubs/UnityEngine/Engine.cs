@@ -96,7 +96,6 @@ namespace UnityEngine
 
 		/// <summary>Stand-in hook: the button goes down at pos for the next frame.</summary>
 		public static void SimulateMouseDown(int button, Vector3 pos) { mousePosition = pos; s_Down.Add(button); s_Held.Add(button); }
-		/// <summary>Stand-in hook: the button comes up for the next frame.</summary>
 		/// <summary>Stand-in hook: these touches are seen during the next frame.</summary>
 		public static void SimulateTouches(params Touch[] touches) => s_Touches = touches;
 

@@ -50,12 +50,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>Turns an asset file's bytes into the object its extension names (shared with the AssetBundle stand-in).</summary>
-		public static Object FromBytes(string name, string extension, byte[] data, Type type)
+		public static Object FromBytes(string name, string extension, byte[] data, Type type, AssetBundle bundle = null)
 		{
 			Object asset;
 			switch (extension.ToLowerInvariant())
 			{
-				case ".prefab": asset = ParseView(name, System.Text.Encoding.UTF8.GetString(data)); break;
+				case ".prefab": asset = ParseView(name, System.Text.Encoding.UTF8.GetString(data), bundle); break;
 				case ".png":
 				case ".jpg":
 					var tex = new Texture2D(0, 0) { name = name };
@@ -79,12 +79,14 @@ namespace UnityEngine
 			return asset;
 		}
 
-		static GameObject ParseView(string name, string text)
+		static GameObject ParseView(string name, string text, AssetBundle bundle)
 		{
+			bool loading = EngineLoop.LoadingAsset;
 			EngineLoop.LoadingAsset = true;
 			try
 			{
 				var root = new GameObject(name);
+				var values = new List<Action>();
 				foreach (string raw in text.Split('\n'))
 				{
 					string line = raw.Trim();
@@ -104,12 +106,13 @@ namespace UnityEngine
 					}
 					if (colon < 0) continue;
 					foreach (string typeName in line.Substring(colon + 1).Split(','))
-						if (typeName.Trim().Length > 0) AddViewComponent(t.gameObject, typeName.Trim());
+						if (typeName.Trim().Length > 0) AddViewComponent(t.gameObject, typeName.Trim(), values, bundle);
 				}
+				foreach (Action setValue in values) setValue();
 				BindViewReferences(root);
 				return root;
 			}
-			finally { EngineLoop.LoadingAsset = false; }
+			finally { EngineLoop.LoadingAsset = loading; }
 		}
 
 		static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();

@@ -87,9 +87,8 @@ function setup(orb)
 	orb.SurfaceSpeed = 0.25
 	return orb.Smoke1Speed.x, orb.Multiplier
 end");
-		var go = new GameObject("orb");
-		go.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
-		OrbAnimator orb = go.AddComponent<OrbAnimator>();
+		GameObject go = Frames.View("Orb", ": MeshRenderer(sharedMaterial=orb), OrbAnimator");
+		OrbAnimator orb = go.GetComponent<OrbAnimator>();
 
 		Assert.Equal(new object[] { 0.5, 2.0 }, lua.GetFunction("setup").Call(orb));
 		for (int i = 0; i < 3; i++) EngineLoop.Frame(0.1f);
@@ -171,15 +170,11 @@ function off(g)
 	g:SetAllTogglesOff()
 	return g:AnyTogglesOn()
 end");
-		GUIToggleGroup g = new GameObject("group").AddComponent<GUIToggleGroup>();
-		var toggles = new List<GUIToggle>();
-		for (int i = 0; i < 3; i++)
-		{
-			GUIToggle t = new GameObject("t" + i).AddComponent<GUIToggle>();
-			t.group = g;
-			toggles.Add(t);
-		}
-		toggles[0].isOn = true;
+		// The toggles join the group their view names, the first one on.
+		GameObject view = Frames.View("Tabs", "group: GUIToggleGroup\nt0: GUIToggle(m_Group=group; m_IsOn=true)\n"
+			+ "t1: GUIToggle(m_Group=group)\nt2: GUIToggle(m_Group=group)");
+		GUIToggleGroup g = view.GetComponentInChildren<GUIToggleGroup>();
+		var toggles = new List<GUIToggle>(view.GetComponentsInChildren<GUIToggle>());
 		object[] r = lua.GetFunction("listen").Call(g);
 
 		Assert.Equal(new object[] { true, 3.0 }, r);

@@ -74,6 +74,15 @@ public static class Frames
 		return data;
 	}
 
+	/// <summary>Writes the view (a .prefab text) to the scene's Resources and shows a copy of it, as GameMain.LoadView does.</summary>
+	public static GameObject View(string name, string text)
+	{
+		string path = Path.Combine(Application.dataPath, "Resources", name + ".prefab");
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllText(path, text);
+		return UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
+	}
+
 	public static void Run(int count)
 	{
 		for (int i = 0; i < count; i++) EngineLoop.Frame();

@@ -16,12 +16,7 @@ public class LuaBindingTests
 		return LuaScriptMgr.lua;
 	}
 
-	static OrbFill NewOrb(string name, Material material)
-	{
-		var go = new GameObject(name);
-		go.AddComponent<MeshRenderer>().sharedMaterial = material;
-		return go.AddComponent<OrbFill>();
-	}
+	static OrbFill NewOrb() => Frames.View("Orb", ": MeshRenderer(sharedMaterial=orb), OrbFill").GetComponent<OrbFill>();
 
 	[Fact]
 	public void LuaReadsAndSetsOrbFillFieldsAndTheFrameFollows()
@@ -33,9 +28,8 @@ function setOrb(o)
 	o.AnimationSpeed = o.AnimationSpeed * 2
 	return before, o.AnimationSpeed
 end");
-		var material = new Material((Shader)null);
-		material.SetFloat(OrbVariable.FILL, 1f);
-		OrbFill orb = NewOrb("orb", material);
+		OrbFill orb = NewOrb();
+		Material material = orb.GetComponent<MeshRenderer>().sharedMaterial;
 
 		object[] r = lua.GetFunction("setOrb").Call(orb);
 
@@ -43,7 +37,7 @@ end");
 		Assert.Equal(0.25f, orb.Fill);
 		Assert.Equal(10f, orb.AnimationSpeed);
 		Frames.Run(1);
-		Assert.InRange(material.GetFloat(OrbVariable.FILL), 0.26f, 0.99f);
+		Assert.InRange(material.GetFloat(OrbVariable.FILL), 0.01f, 0.24f);
 	}
 
 	[Fact]
@@ -132,8 +126,7 @@ function hold(a1, a2, b)
 	return a1 == a2, a1 == b
 end
 function destroyed(x) return heldA == heldB, x == nil end");
-		var material = new Material((Shader)null);
-		OrbFill a = NewOrb("a", material), b = NewOrb("b", material);
+		OrbFill a = NewOrb(), b = NewOrb();
 
 		Assert.Equal(new object[] { true, false }, lua.GetFunction("hold").Call(a, a, b));
 		UnityEngine.Object.DestroyImmediate(a.gameObject);

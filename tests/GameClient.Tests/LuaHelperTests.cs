@@ -332,19 +332,21 @@ function Values() return values[1], values[#values], #values end", t);
 	public void TextIsMeasuredWrappedColouredAndItsEmojiFound()
 	{
 		NewLua();
-		var font = new Font("Arial");
-		Text text = new GameObject("Label", typeof(RectTransform)).AddComponent<Text>();
-		text.font = font;
-		text.fontSize = 20;
+		// Text and TextMesh from a view have a font; the TextMesh's size 0 is the font's own (14).
+		GameObject view = Frames.View("Label", ": RectTransform, Text(fontSize=20)\nmesh: TextMesh");
+		Text text = view.GetComponent<Text>();
+		Font font = text.font;
 		object[] r = Lua(@"
-function Run(font, text)
+function Run(font, text, mesh)
 	local wrapped, lines = LuaHelper.S_TextStringLinefeed(font, 20, 0, 'abcdef中文gh\nxy', 50, 0)
+	meshWrapped = LuaHelper.S_TextStringLinefeed(mesh, 'abcdefgh', 30)
 	local c = LuaHelper.defineColor('#FF000080')
 	local red, bad = LuaHelper.defineColor('00ff00'), LuaHelper.defineColor('nocolour')
 	local emoji = LuaHelper.emojiText('hi[#12]x[#ab]')
 	return wrapped, lines, LuaHelper.S_GetTextStringLength(text, 'ab中'), c.r, c.a, red.g, bad.b, emoji == LuaHelper.getEmojiText()
-end", font, text);
+end", font, text, view.GetComponentInChildren<TextMesh>());
 		Assert.Equal("abcde\nf中文\ngh\nxy", r[0]);
+		Assert.Equal("abcd\nefgh", LuaScriptMgr.lua.DoString("return meshWrapped")[0]);
 		Assert.Equal(4.0, r[1]);
 		Assert.Equal(40.0, r[2]);
 		Assert.Equal(new[] { 1.0, 0.502, 1.0, 1.0 }, r.Skip(3).Take(4).Select(x => Math.Round((double)x, 3)));

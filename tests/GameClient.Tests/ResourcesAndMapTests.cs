@@ -130,7 +130,7 @@ function Late() return late end";
 				Put(a + "prefab/hero.unz", Bundle("hero", false, ("Hero.prefab", B("Body: BoxCollider"))));
 				Put(a + "ui/panel.unz", Bundle("panel", false, ("Panel.prefab", B("Ok: Button"))));
 				Put(a + "fx/glow.unz", Bundle("glow", false, ("Glow.mat", B("Game/Glow"))));
-				Put(a + "customshaderlist.unz", Bundle("shaders", false, ("CustomShaderList.prefab", B(": ShaderList"))));
+				Put(a + "customshaderlist.unz", Bundle("shaders", false, ("CustomShaderList.prefab", B(": ShaderList(shaders=Game/Glow|Game/Outline)"))));
 			});
 			var hero = (GameObject)ResourceManager.Load("Prefab/Hero");
 			Assert.NotNull(hero.transform.Find("Body").GetComponent<BoxCollider>());
@@ -146,10 +146,8 @@ function Late() return late end";
 			Assert.Equal(new Vector3(5, 6, 7), child.transform.position);
 			Assert.Equal("Game/Glow", ResourceManager.loadMaterial("fx/glow").shader.name);
 
-			// The shader list prefab holds its shaders as Unity serialized them; the test sets them.
-			var outline = Shader.Find("Game/Outline");
-			((GameObject)AssetBundleManager.LoadResourceSync("customshaderlist")).GetComponent<ShaderList>().shaders = new[] { Shader.Find("Game/Glow"), outline };
-			Assert.Same(outline, ResourceManager.FindCustomShader("Game/Outline"));
+			// The shader list view names its shaders.
+			Assert.Equal("Game/Outline", ResourceManager.FindCustomShader("Game/Outline").name);
 			Assert.Null(ResourceManager.FindCustomShader("Game/None"));
 
 			// LoadAsync answers in a later frame; once cached it answers at once.
@@ -196,21 +194,12 @@ function Late() return late end";
 			Assert.Null(ResourceManager.getSprite("atlas/none", "sword"));
 			Assert.Equal(3f, ResourceManager.getResSprite("coin").rect.width);
 
-			var view = new GameObject("view");
-			GameObject Part(string name, Type type, string atlas, string sprite)
-			{
-				var go = new GameObject(name, type, typeof(AtlasName));
-				go.transform.SetParent(view.transform);
-				go.GetComponent<AtlasName>().atlasName = atlas;
-				var old = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
-				old.name = sprite;
-				if (type == typeof(Image)) go.GetComponent<Image>().sprite = old; else go.GetComponent<SpriteRenderer>().sprite = old;
-				return go;
-			}
-			GameObject bow = Part("bow", typeof(Image), "Atlas/Icons", "bow(Clone)");
+			// The view names each part's sprite; initTexture swaps it for its atlas's.
+			GameObject view = Frames.View("Shop", "bow: Image(sprite=bow(Clone)), AtlasName(atlasName=Atlas/Icons)\n"
+				+ "mark: SpriteRenderer(sprite=sword), AtlasName(atlasName=atlas/icons)\nother: Image(sprite=unknown), AtlasName(atlasName=atlas/icons)");
+			GameObject bow = view.transform.Find("bow").gameObject, mark = view.transform.Find("mark").gameObject;
+			GameObject other = view.transform.Find("other").gameObject;
 			bow.SetActive(false);
-			GameObject mark = Part("mark", typeof(SpriteRenderer), "atlas/icons", "sword");
-			GameObject other = Part("other", typeof(Image), "atlas/icons", "unknown");
 			Sprite unknown = other.GetComponent<Image>().sprite;
 			ResourceManager.initTexture(view);
 			Assert.Same(ResourceManager.getSprite("atlas/icons", "bow"), bow.GetComponent<Image>().sprite);

@@ -11,34 +11,20 @@ public class ScrollViewTests
 {
 	static void NewScene()
 	{
-		EngineLoop.Reset();
+		Frames.NewScene();
 		LuaScriptMgr.create();
 		LuaScriptMgr.Instance.Start();
 	}
 
-	// A fresh scene and Lua state; a ScrollRect (or T when it is one) of the given viewport size with its
-	// content, and view T on it.
-	static T View<T>(float width, float height) where T : Component
+	const string Scroll = "ScrollRect(viewport=Viewport; content=Viewport/Content), ";
+
+	// A fresh scene and Lua state, and a copy of the view: the root's components (which name the viewport, the
+	// content and the item prefabs), a viewport of the given size with its content, and the item prefabs.
+	static T View<T>(string components, string viewportSize, string prefabs) where T : Component
 	{
 		NewScene();
-		var root = new GameObject("ScrollView", typeof(RectTransform));
-		var viewport = new GameObject("Viewport", typeof(RectTransform)).GetComponent<RectTransform>();
-		viewport.SetParent(root.transform, false);
-		viewport.sizeDelta = new Vector2(width, height);
-		var content = new GameObject("Content", typeof(RectTransform)).GetComponent<RectTransform>();
-		content.SetParent(viewport, false);
-		var scroll = typeof(ScrollRect).IsAssignableFrom(typeof(T)) ? (ScrollRect)(object)root.AddComponent<T>() : root.AddComponent<ScrollRect>();
-		scroll.viewport = viewport;
-		scroll.content = content;
-		return root.GetComponent<T>() ?? root.AddComponent<T>();
-	}
-
-	static GameObject Prefab(string name, float width, float height)
-	{
-		var go = new GameObject(name, typeof(RectTransform));
-		go.GetComponent<RectTransform>().sizeDelta = new Vector2(width, height);
-		go.SetActive(false);
-		return go;
+		return Frames.View("ScrollView", ": RectTransform, " + components + "\nViewport: RectTransform(sizeDelta=" + viewportSize
+			+ ")\nViewport/Content: RectTransform\n" + prefabs).GetComponent<T>();
 	}
 
 	// Runs the script, then its Run(args...), and returns Run's results.
@@ -72,12 +58,7 @@ function Shown(list)
 	return table.concat(r, ',')
 end";
 
-	static LoopListView2 List()
-	{
-		var list = View<LoopListView2>(200, 450);
-		list.ItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = Prefab("Item", 200, 100), mPadding = 20 });
-		return list;
-	}
+	static LoopListView2 List() => View<LoopListView2>(Scroll + "LoopListView2(mItemPrefabDataList=Item 20)", "200 450", "Item: RectTransform(sizeDelta=200 100)");
 
 	[Fact]
 	public void ListOfAHundredShowsOnlyTheItemsThatFitAndThoseAtTheIndexItMovesTo()
@@ -151,9 +132,7 @@ function Events() return table.concat(events, ',') end", list);
 	[Fact]
 	public void GridLaysItemsInRowsAndColumnsFromTheLuaSettingParam()
 	{
-		var grid = View<LoopGridView>(400, 250);
-		grid.ItemPrefabDataList.Add(new GridViewItemPrefabConfData { mItemPrefab = Prefab("Cell", 100, 100) });
-		grid.Padding = new RectOffset(5, 5, 5, 5);
+		var grid = View<LoopGridView>(Scroll + "LoopGridView(mItemPrefabDataList=Cell; Padding=5 5 5 5)", "400 250", "Cell: RectTransform(sizeDelta=100 100)");
 		object[] r = Lua(@"
 function Run(grid)
 	local p = LoopGridViewSettingParam.New()
@@ -183,9 +162,8 @@ function Move(grid) grid:MovePanelToItemByIndex(9, 0, 0) return grid:GetShownIte
 	[Fact]
 	public void StaggeredGridPutsEachItemInTheShortestColumn()
 	{
-		var view = View<LoopStaggeredGridView>(250, 300);
-		view.ItemPrefabDataList.Add(new StaggeredGridItemPrefabConfData { mItemPrefab = Prefab("Tall", 100, 150) });
-		view.ItemPrefabDataList.Add(new StaggeredGridItemPrefabConfData { mItemPrefab = Prefab("Short", 100, 50) });
+		var view = View<LoopStaggeredGridView>(Scroll + "LoopStaggeredGridView(mItemPrefabDataList=Tall|Short)", "250 300",
+			"Tall: RectTransform(sizeDelta=100 150)\nShort: RectTransform(sizeDelta=100 50)");
 		var layout = new GridViewLayoutParam { mColumnOrRowCount = 2, mItemWidthOrHeight = 100, mPadding1 = 10, mPadding2 = 10 };
 		object[] r = Lua(@"
 function Run(view, layout)
@@ -211,12 +189,9 @@ end", view, layout);
 	[Fact]
 	public void LoopVerticalScrollRectRefillsFromAnIndexAndRecyclesAsItScrolls()
 	{
-		var scroll = View<LoopVerticalScrollRect>(200, 350);
+		var scroll = View<LoopVerticalScrollRect>("LoopVerticalScrollRect(viewport=Viewport; content=Viewport/Content; cellPrefab=Cell; totalCount=100)",
+			"200 350", "Cell: RectTransform(sizeDelta=200 100), Cell");
 		RectTransform content = scroll.content;
-		var prefab = Prefab("Cell", 200, 100);
-		prefab.AddComponent<Cell>();
-		scroll.cellPrefab = prefab;
-		scroll.totalCount = 100;
 		Lua(@"
 function Run() end
 function Refill(s, i) s:RefillCells(i) end

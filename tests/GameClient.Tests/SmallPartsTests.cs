@@ -31,19 +31,15 @@ public class SmallPartsTests
 	public void OrbFillMovesTowardFillEachFrameAndRestoresTheStartValue()
 	{
 		Frames.NewScene();
-		var go = new GameObject("orb");
-		var material = new Material((Shader)null);
-		material.SetFloat(OrbVariable.FILL, 1f);
-		go.AddComponent<MeshRenderer>().sharedMaterial = material;
-		var orb = go.AddComponent<OrbFill>();
-		orb.Fill = 0f;
+		GameObject go = Frames.View("Orb", ": MeshRenderer(sharedMaterial=orb), OrbFill(Fill=0.5)");
+		Material material = go.GetComponent<MeshRenderer>().sharedMaterial;
 		Frames.Run(1);
 		float first = material.GetFloat(OrbVariable.FILL);
 		Frames.Run(1);
-		Assert.InRange(first, 0.01f, 0.99f);
-		Assert.True(material.GetFloat(OrbVariable.FILL) < first);
+		Assert.InRange(first, 0.01f, 0.49f);
+		Assert.True(material.GetFloat(OrbVariable.FILL) > first);
 		Object.DestroyImmediate(go);
-		Assert.Equal(1f, material.GetFloat(OrbVariable.FILL));
+		Assert.Equal(0f, material.GetFloat(OrbVariable.FILL));
 	}
 
 	[Fact]
