@@ -34,6 +34,8 @@ public static class LuaBinder
 		SuperScrollView_LoopGridViewSettingParamWrap.Register(L);
 		SuperScrollView_LoopStaggeredGridViewWrap.Register(L);
 		SuperScrollView_LoopStaggeredGridViewItemWrap.Register(L);
+		SuperScrollView_GridViewLayoutParamWrap.Register(L);
+		UnityEngine_UI_LoopScrollRectWrap.Register(L);
 		UnityEngine_UI_LoopVerticalScrollRectWrap.Register(L);
 		UnityEngine_UI_ShadowWrap.Register(L);
 		UnityEngine_UI_OutlineWrap.Register(L);

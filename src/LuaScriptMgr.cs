@@ -13,8 +13,8 @@ using UnityEngine;
 /// `objects`; the same object always gives the same userdata while Lua holds it. Each registered type has a
 /// global class table (methods, New, GetClassType) and a metatable for its instances whose __index looks up
 /// methods and field getters along the base chain, and whose __newindex calls the field setters.
-/// Vector2/Vector3/Quaternion cross as tables {x=,y=,z=[,w=]}, Color as {r=,g=,b=,a=}. C# arrays are
-/// indexed from 0 in Lua and have Length.
+/// Vector2/Vector3/Quaternion cross as tables {x=,y=,z=[,w=]}, Color as {r=,g=,b=,a=}; read as any value
+/// (GetVarObject), a table {x=,y=} is a Vector2. C# arrays are indexed from 0 in Lua and have Length.
 /// </summary>
 public class LuaScriptMgr
 {
@@ -547,7 +547,7 @@ return register,
 			case LuaTypes.LUA_TSTRING:
 				return LuaDLL.lua_tostring(L, i);
 			case LuaTypes.LUA_TTABLE:
-				return GetLuaTable(L, i);
+				return IsVector2(L, i) ? (object)GetVector2(L, i) : GetLuaTable(L, i);
 			case LuaTypes.LUA_TFUNCTION:
 				return ToLuaFunction(L, i);
 			case LuaTypes.LUA_TUSERDATA:
@@ -758,6 +758,19 @@ return register,
 	{
 		if (LuaDLL.lua_type(L, i) != LuaTypes.LUA_TTABLE)
 			ArgError(L, i, what);
+	}
+
+	// The Lua form of a Vector2: a table of the numbers x and y and nothing else.
+	static bool IsVector2(IntPtr L, int i)
+	{
+		int keys = 0;
+		LuaDLL.lua_pushnil(L);
+		while (LuaDLL.lua_next(L, i) != 0)
+		{
+			keys++;
+			LuaDLL.lua_pop(L, 1);
+		}
+		return keys == 2 && !float.IsNaN(GetField(L, i, "x", float.NaN)) && !float.IsNaN(GetField(L, i, "y", float.NaN));
 	}
 
 	public static Vector2 GetVector2(IntPtr L, int i)

@@ -285,8 +285,15 @@ namespace SuperScrollView
 			itemIndex = Mathf.Clamp(itemIndex, 0, mItemTotalCount - 1);
 			if (mScrollRect != null)
 				mScrollRect.StopMovement();
-			ScrollPos = Mathf.Clamp(GetItemPos(itemIndex) - offset, 0, Math.Max(0, GetContentSize() - ViewPortSize));
-			UpdateListView(0, 0, 0, 0);
+			// The items shown on the way are measured as they come, which moves the item: it is placed again until it stays.
+			for (int loop = 0; loop < 8; loop++)
+			{
+				float pos = Mathf.Clamp(GetItemPos(itemIndex) - offset, 0, Math.Max(0, GetContentSize() - ViewPortSize));
+				if (loop > 0 && pos == ScrollPos)
+					break;
+				ScrollPos = pos;
+				UpdateListView(0, 0, 0, 0);
+			}
 		}
 
 		public void RefreshAllShownItem()

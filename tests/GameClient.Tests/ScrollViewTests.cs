@@ -85,6 +85,21 @@ end";
 	}
 
 	[Fact]
+	public void MovingToAnItemAmongItemsOfMixedSizesPutsItAtTheOffset()
+	{
+		var list = View<LoopListView2>(Scroll + "LoopListView2(mItemPrefabDataList=Item 20|Big 20)", "200 450",
+			"Item: RectTransform(sizeDelta=200 100)\nBig: RectTransform(sizeDelta=200 150)");
+		Lua(@"
+function Run(list)
+	list:InitListView(100, function(lv, index) return lv:NewListViewItem(index % 2 == 0 and 'Item' or 'Big') end, nil)
+	list:MovePanelToItemIndex(60, 100)
+end", list);
+		// Item 60's top stands 100 below the viewport's top, whatever sizes the items before it have.
+		float top = -list.GetShownItemByItemIndex(60).CachedRectTransform.anchoredPosition.y;
+		Assert.Equal(100f, top - list.ContainerTrans.anchoredPosition.y);
+	}
+
+	[Fact]
 	public void SetListItemCountAndRefreshAllShownItemAskTheLuaFactoryAgain()
 	{
 		var list = List();
@@ -132,12 +147,14 @@ function Events() return table.concat(events, ',') end", list);
 	[Fact]
 	public void GridLaysItemsInRowsAndColumnsFromTheLuaSettingParam()
 	{
-		var grid = View<LoopGridView>(Scroll + "LoopGridView(mItemPrefabDataList=Cell; Padding=5 5 5 5)", "400 250", "Cell: RectTransform(sizeDelta=100 100)");
+		// The setting param's sizes, not the prefab's, lay the items out.
+		var grid = View<LoopGridView>(Scroll + "LoopGridView(mItemPrefabDataList=Cell; Padding=5 5 5 5)", "400 250", "Cell: RectTransform(sizeDelta=80 60)");
 		object[] r = Lua(@"
 function Run(grid)
 	local p = LoopGridViewSettingParam.New()
 	p.mFixedRowOrColumnCount = 3
-	grid:SetItemPadding({x = 10, y = 10})
+	p.mItemSize = {x = 100, y = 100}
+	p.mItemPadding = {x = 10, y = 10}
 	grid:InitGridView(10, function(g, index, row, column)
 		local item = g:NewListViewItem('Cell')
 		item.UserStringData1 = index .. '@' .. row .. ',' .. column
@@ -164,14 +181,17 @@ function Move(grid) grid:MovePanelToItemByIndex(9, 0, 0) return grid:GetShownIte
 	{
 		var view = View<LoopStaggeredGridView>(Scroll + "LoopStaggeredGridView(mItemPrefabDataList=Tall|Short)", "250 300",
 			"Tall: RectTransform(sizeDelta=100 150)\nShort: RectTransform(sizeDelta=100 50)");
-		var layout = new GridViewLayoutParam { mColumnOrRowCount = 2, mItemWidthOrHeight = 100, mPadding1 = 10, mPadding2 = 10 };
 		object[] r = Lua(@"
-function Run(view, layout)
+function Run(view)
+	local layout = GridViewLayoutParam.New()
+	layout.mColumnOrRowCount = 2
+	layout.mItemWidthOrHeight = 100
+	layout.mPadding1, layout.mPadding2 = 10, 10
 	view:InitListView(20, layout, function(v, index)
 		return v:NewListViewItem(index % 3 == 0 and 'Tall' or 'Short')
 	end, nil)
 	return view.CurMaxCreatedItemIndexCount, view:GetItemAbsPosByItemIndex(7), view:GetContentSize()
-end", view, layout);
+end", view);
 		// Heights 150,50,50,150,50,50,150,50: each goes to the shorter column (the first on a tie), until
 		// both columns reach past the 300 high viewport.
 		Assert.Equal(new object[] { 8.0, 250.0, 400.0 }, r);
@@ -189,13 +209,13 @@ end", view, layout);
 	[Fact]
 	public void LoopVerticalScrollRectRefillsFromAnIndexAndRecyclesAsItScrolls()
 	{
-		var scroll = View<LoopVerticalScrollRect>("LoopVerticalScrollRect(viewport=Viewport; content=Viewport/Content; cellPrefab=Cell; totalCount=100)",
+		var scroll = View<LoopVerticalScrollRect>("LoopVerticalScrollRect(viewport=Viewport; content=Viewport/Content; cellPrefab=Cell)",
 			"200 350", "Cell: RectTransform(sizeDelta=200 100), Cell");
 		RectTransform content = scroll.content;
 		Lua(@"
-function Run() end
+function Run(s) s.totalCount = 100 end
 function Refill(s, i) s:RefillCells(i) end
-function Reset(s) s:RestItems() end");
+function Reset(s) s:RestItems() end", scroll);
 		int[] Shown() => content.GetComponentsInChildren<Cell>(false).OrderBy(c => -c.GetComponent<RectTransform>().anchoredPosition.y).Select(c => c.index).ToArray();
 
 		Call("Refill", scroll, 10);
