@@ -9,9 +9,7 @@ public class MapCreateMgrWrap
 {
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] regs = new LuaMethod[]
-		{
-		};
+		LuaMethod[] regs = new LuaMethod[0];
 
 		LuaField[] fields = new LuaField[]
 		{
