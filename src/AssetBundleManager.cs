@@ -21,7 +21,7 @@ public static class AssetBundleManager
     {
         foreach (AssetBundle ab in bundles.Values)
         {
-            ab.Unload(true);
+            ab.Unload(false);
         }
         bundles.Clear();
         yield break;

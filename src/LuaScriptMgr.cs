@@ -809,7 +809,7 @@ return register,
 			LuaDLL.luaL_error(L, "wrong number of arguments: " + n + " expected, got " + count);
 	}
 
-	/// <summary>True when the values from slot begin on match types (a null type matches any value).
+	/// <summary>True when the values from slot begin on match types (a null type matches any value, nil any reference type).
 	/// The count is not checked.</summary>
 	public static bool CheckTypes(IntPtr L, int begin, params Type[] types)
 	{
@@ -824,6 +824,8 @@ return register,
 		if (t == null)
 			return true;
 		LuaTypes lt = LuaDLL.lua_type(L, i);
+		if (lt == LuaTypes.LUA_TNIL)
+			return !t.IsValueType;
 		if (t == typeof(string))
 			return lt == LuaTypes.LUA_TSTRING;
 		if (t == typeof(bool))

@@ -23,7 +23,7 @@ public class OrbAnimator : MonoBehaviour
 
     private void Awake()
     {
-        this.material = GetComponent<MeshRenderer>().material;
+        this.material = GetComponent<MeshRenderer>().sharedMaterial;
     }
 
     private void Update()

@@ -16,7 +16,8 @@ public class LuaBindingTests
 		return LuaScriptMgr.lua;
 	}
 
-	static OrbFill NewOrb() => Frames.View("Orb", ": MeshRenderer(sharedMaterial=orb), OrbFill").GetComponent<OrbFill>();
+	// The orb as the wraps offer it: the fill and the animator on one renderer.
+	static OrbFill NewOrb() => Frames.View("Orb", ": MeshRenderer(sharedMaterial=orb), OrbFill, OrbAnimator").GetComponent<OrbFill>();
 
 	[Fact]
 	public void LuaReadsAndSetsOrbFillFieldsAndTheFrameFollows()

@@ -230,7 +230,7 @@ function Run(parent, pngText)
 	local bytes = {}
 	for n in pngText:gmatch('%d+') do bytes[#bytes + 1] = tonumber(n) end
 	return nil, two, LuaHelper.Instantiate('ui/one', parent), LuaHelper.Instantiate(two, parent),
-		LuaHelper.getSprite('Icons', 'coin'), LuaHelper.GetSpriteFromBytes(bytes, 1, 1)
+		LuaHelper.getSprite('Icons', 'coin'), LuaHelper.GetSpriteFromBytes(bytes, 1, 1), LuaHelper.Instantiate('ui/one', nil)
 end", parent, string.Join(",", png));
 		var view = (GameObject)r[2];
 		Assert.Equal(parent.transform, view.transform.parent);
@@ -239,6 +239,7 @@ end", parent, string.Join(",", png));
 		Assert.Equal(parent.transform, ((GameObject)r[3]).transform.parent);
 		Assert.Equal(new Rect(0, 0, 4, 2), ((Sprite)r[4]).rect);
 		Assert.Equal(new Vector2(4, 2), ((Sprite)r[5]).rect.size);
+		Assert.Null(((GameObject)r[6]).transform.parent);
 	}
 
 	[Fact]
@@ -275,12 +276,15 @@ function Result() return ok, bad end", server.Url);
 			StartClient(server);
 			LuaScriptMgr first = LuaScriptMgr.Instance;
 			GameObject view = UnityEngine.Object.FindObjectOfType<UI_GameStart>().gameObject;
-			LuaScriptMgr.lua.DoString("LuaHelper.ClientReset()");
+			Bundle(GameConfig.dataPath + "/cube.unz", ("cube.prefab", Encoding.UTF8.GetBytes(": MeshRenderer\n")));
+			LuaScriptMgr.lua.DoString("ObjectFactory.Instance:Spawn('Cube', 1, 1) LuaHelper.ClientReset()");
 			Assert.Same(first, LuaScriptMgr.Instance);
 			Assert.True(Frames.Until(() => LuaScriptMgr.Instance != first && UnityEngine.Object.FindObjectOfType<UI_GameStart>() != null));
 			Assert.True(view == null);
 			Assert.Equal(1, GameMain.uiRoot.childCount);
 			Assert.Equal(2.0, LuaScriptMgr.lua.DoString("return LuaHelper.Xor(1, 3)")[0]);
+			// The pools outlive the restart, and so do the prefabs they hold.
+			Assert.True(ObjectFactory.Instance.Spawn("Cube").gameObject.activeSelf);
 		}
 	}
 
