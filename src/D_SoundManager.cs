@@ -165,6 +165,7 @@ public class D_SoundManager : MonoBehaviour {
                         audio.Play();
                     }
                 }
+                audio.volume = volume;
                 audio.loop = loop;
             }
     }
@@ -216,8 +217,7 @@ public class D_SoundManager : MonoBehaviour {
         GameObject go;
         AudioSource addAudio;
             
-        // The created object is not parented or destroyed here, so it stays in the scene after the
-        // clip ends.
+        // The created object is not parented here; a clip that does not loop destroys it when it ends.
         if (mSoundDictionary.ContainsKey(audioEffectName))
         {
             go = new GameObject(audioName);
@@ -226,6 +226,10 @@ public class D_SoundManager : MonoBehaviour {
             addAudio.Play();
             addAudio.volume = volume;
             addAudio.loop = loop;
+            if (!loop)
+            {
+                Destroy(go, addAudio.clip.length);
+            }
         }
     }
 

@@ -6,7 +6,7 @@ public class DestoryAfter : MonoBehaviour
     {
         Tick.AddCallback(delegate
         {
-            if ((bool)base.gameObject)
+            if ((bool)this)
             {
                 Object.DestroyImmediate(base.gameObject);
             }

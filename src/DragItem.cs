@@ -111,7 +111,10 @@ public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, I
 
 	public void throwItem()
 	{
-		base.transform.position = endPos;
+		if (RectTransformUtility.ScreenPointToWorldPointInRectangle(thisRt, endPos, GameMain.uiCamera, out var worldPoint))
+		{
+			base.transform.position = worldPoint;
+		}
 	}
 
 	public void OnEndDrag(PointerEventData eventData)
@@ -133,6 +136,10 @@ public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, I
 					dragReceivers(this);
 				}
 				LuaScriptMgr.SendEventToLua(-103, this, endPos);
+			}
+			else
+			{
+				thisRt.anchoredPosition = startPos;
 			}
 		}
 	}

@@ -605,12 +605,13 @@ public class GameMain : MonoBehaviour
             catch (Exception e)
             {
                 string msg = e.ToString();
-                // An error is passed to LuaError only when its text differs from the previous one,
-                // so an error that repeats every frame is reported once.
+                // An error is passed to LuaError (logged when there is none) only when its text differs
+                // from the previous one, so an error that repeats every frame is reported once.
                 if (lastError != msg)
                 {
                     lastError = msg;
                     if (LuaScriptMgr.LuaError != null) LuaScriptMgr.LuaError.Call(msg);
+                    else Debug.LogError(msg);
                 }
             }
         }

@@ -7,8 +7,9 @@ public class LockFreeQueue<T>
 	
 	/// <summary>
 	/// Head and tail only ever increase; slots are index % capacity, and Count is their difference.
+	/// They are volatile, so a slot is written before tail passes it and read before head passes it.
 	/// </summary>
-	public int head, tail;
+	public volatile int head, tail;
 	public T[] items;
 	int capacity;
 

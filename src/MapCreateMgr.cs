@@ -604,6 +604,11 @@ public class MapCreateMgr : MonoBehaviour
                     {
                         var cache = AssetBundle.LoadFromMemory(retBytes);
                         Texture2D tempTexture = cache.LoadAsset<Texture2D>(textureName);
+                        if (tempTexture == null)
+                        {
+                            cache.Unload(false);
+                            throw new System.Exception("no texture " + textureName);
+                        }
                         isOK = true;
                         textureDic[texIndex] = tempTexture;
                         cache.Unload(false);
@@ -664,7 +669,6 @@ public class MapCreateMgr : MonoBehaviour
 
                         var cache = AssetBundle.LoadFromMemory(retBytes);
                         Texture2D miniMaptex2 = null;
-                        isOK = true;
                         if (cache)
                         {
                             miniMaptex2 = cache.LoadAsset<Texture2D>("mini_" + mapid);
@@ -673,6 +677,7 @@ public class MapCreateMgr : MonoBehaviour
                         if (miniMaptex2)
                         {
                             miniMap = miniMaptex2;
+                            isOK = true;
 
                             ResourceManager.SaveFileToCachePath(file, retBytes);
                         }

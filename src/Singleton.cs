@@ -20,7 +20,10 @@ public class Singleton<T> : IDisposable where T : new()
 			{
 				lock (sync)
 				{
-					mInstance = new T();
+					if (mInstance == null)
+					{
+						mInstance = new T();
+					}
 				}
 			}
 			

@@ -182,5 +182,10 @@ namespace UnityEngine
 			localPoint = rect.InverseTransformPoint(new Vector3(screenPoint.x, screenPoint.y, rect.position.z));
 			return true;
 		}
+		public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
+		{
+			worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect.position.z);
+			return true;
+		}
 	}
 }

@@ -176,7 +176,7 @@ public class BuildingBlocksTests
 		}
 		Assert.Equal(new Vector3(6.6f * 2.5f, 0, 6.6f * 6.5f), ground.tiles[0].transform.localPosition);
 
-		// At the right edge (coreX = rowCount - 2, as MapCreateMgr clamps) columns 10 and 11 are off the map.
+		// Past the right edge (coreX = rowCount - 2) columns 10 and 11 are off the map and hidden.
 		ground.S_SetTexture(8, 6, textures);
 		for (int k = 0; k < 24; k++)
 		{

@@ -187,6 +187,15 @@ end
 		string[] events = LuaEvents().Split(';');
 		Assert.Equal("-102:UI_DragItem (DragItem)", events[0]);
 		Assert.StartsWith("-103:UI_DragItem (DragItem),", events[1]);
+
+		// A second finger ends the next drag: the item goes back where it started and nothing is dropped.
+		pointer.position = new Vector2(150, 120);
+		ExecuteEvents.Execute(item.gameObject, pointer, ExecuteEvents.beginDragHandler);
+		Input.SimulateTouches(new Touch(), new Touch());
+		ExecuteEvents.Execute(item.gameObject, pointer, ExecuteEvents.dragHandler);
+		Frames.Run(1);
+		Assert.Equal(600f, item.transform.position.x, 2);
+		Assert.Equal(3, LuaEvents().Split(';').Length);
 	}
 
 	[Fact]

@@ -376,6 +376,7 @@ function Late() return late end";
 		using (var server = Server(p =>
 		{
 			if (p == "/map/m7/mini_m7") return Bundle("mini", true, ("mini_m7.png", Png(64, 48)));
+			if (p == "/map/t7/t7_21") return Bundle("t7_21", true);
 			return p.StartsWith("/map/t7/t7_") && int.Parse(p.Substring(11)) <= rows * cols ? Tile(p.Substring(8)) : null;
 		}))
 		{
@@ -414,8 +415,11 @@ function Late() return late end";
 			// The window is the 6 x 4 tiles at the map's bottom-right corner: columns 2..7 of rows 2..5.
 			var window = Enumerable.Range(2, 4).SelectMany(r => Enumerable.Range(2, 6).Select(c => r * rows + c + 1)).ToList();
 			var downloads = window.Except(new[] { 19, 20, 43, 44 }).ToList();
-			Assert.True(Frames.Until(() => downloads.All(k => File.Exists(cache + "t7/t7_" + k)) && mgr.miniMap != null));
+			Assert.True(Frames.Until(() => downloads.All(k => k == 21 || File.Exists(cache + "t7/t7_" + k)) && mgr.miniMap != null));
 			Frames.Run(2);
+			// Tile 21's bundle holds no texture: asked again, not cached, shown as the default.
+			Assert.True(Asked(server, "/map/t7/t7_21") >= 2);
+			Assert.False(File.Exists(cache + "t7/t7_21"));
 			var tiles = server.Requests.Where(r => r.StartsWith("/map/t7/")).Select(r => int.Parse(r.Substring(11).Trim())).Distinct().OrderBy(k => k);
 			Assert.Equal(downloads, tiles);
 			Assert.Equal(64, mgr.miniMap.width);
@@ -424,7 +428,7 @@ function Late() return late end";
 			for (int i = 0; i < 24; i++)
 			{
 				Texture tex = ground.tiles[i].material.mainTexture;
-				Assert.Equal(window[i] == 43 || window[i] == 44 ? "" : "t7_" + window[i], tex.name);
+				Assert.Equal(window[i] == 43 || window[i] == 44 || window[i] == 21 ? "" : "t7_" + window[i], tex.name);
 			}
 
 			// The cameras follow the role within the map's edges.

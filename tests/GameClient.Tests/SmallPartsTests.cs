@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,6 +26,22 @@ public class SmallPartsTests
 		Assert.Equal(new[] { 3, 4, 5 }, new[] { q.Dequeue(), q.Dequeue(), q.Dequeue() });
 		Assert.True(q.IsEmpty());
 		Assert.Equal(0, q.Dequeue());
+	}
+
+	class SlowSingleton : Singleton<SlowSingleton>
+	{
+		public SlowSingleton() { System.Threading.Thread.Sleep(100); }
+	}
+
+	[Fact]
+	public void SingletonGivesThreadsThatAskFirstTogetherOneInstance()
+	{
+		var got = new SlowSingleton[2];
+		var threads = new[] { 0, 1 }.Select(i => new System.Threading.Thread(() => got[i] = SlowSingleton.Instance)).ToArray();
+		foreach (var t in threads) t.Start();
+		foreach (var t in threads) t.Join();
+		Assert.Same(got[0], got[1]);
+		Assert.Same(got[0], SlowSingleton.Instance);
 	}
 
 	[Fact]
