@@ -71,8 +71,6 @@ public class SDKMgr : MonoBehaviour
     {
         try
         {
-            float num = (Screen.width - Screen.safeArea.width) / 2;
-            float num2 = (Screen.height - Screen.safeArea.height) / 2;
             if (Screen.safeArea.x > 0f)
             {
                 isLiuhaiDevice = true;
@@ -84,9 +82,9 @@ public class SDKMgr : MonoBehaviour
                 isLiuhaiDevice = false;
             }
         }
-        catch (Exception arg)
+        catch (Exception ex)
         {
-            Debug.Log("mSdkApi IOS init failed" + arg);
+            Debug.Log("mSdkApi IOS init failed" + ex);
         }
     }
 
@@ -122,7 +120,7 @@ public class SDKMgr : MonoBehaviour
             screenOrientation = (int)Screen.orientation;
             LuaScriptMgr.SendEventToLua(-201, screenOrientation);
         }
-        if (Math.Abs(screen_lastWidth - (float)Screen.width) > 2f || Math.Abs(Screen_lastHeight - (float)Screen.height) > 2f)
+        if (Math.Abs(screen_lastWidth - Screen.width) > 2f || Math.Abs(Screen_lastHeight - Screen.height) > 2f)
         {
             screen_lastWidth = Screen.width;
             Screen_lastHeight = Screen.height;
@@ -131,7 +129,7 @@ public class SDKMgr : MonoBehaviour
 
     public void S_SetCallback(Action<int, string, string, string, string> d_callback)
     {
-        this.d_callback = (Action<int, string, string, string, string>)Delegate.Combine(this.d_callback, d_callback);
+        this.d_callback += d_callback;
     }
 
     private void QuitGame()
@@ -141,12 +139,12 @@ public class SDKMgr : MonoBehaviour
 
     private void CkeckSDKMgr()
     {
-        SDKMgr[] array = UnityEngine.Object.FindObjectsOfType<SDKMgr>();
-        for (int i = 0; i < array.Length; i++)
+        SDKMgr[] mgrs = UnityEngine.Object.FindObjectsOfType<SDKMgr>();
+        for (int i = 0; i < mgrs.Length; i++)
         {
-            if (array[i] != this)
+            if (mgrs[i] != this)
             {
-                UnityEngine.Object.Destroy(array[i].gameObject);
+                UnityEngine.Object.Destroy(mgrs[i].gameObject);
             }
         }
     }
@@ -282,10 +280,10 @@ public class SDKMgr : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(tockenandopenid))
         {
-            string[] array = tockenandopenid.Split('|');
-            GameConfig.userTocken = array[0];
-            GameConfig.openId = array[1];
-            Debug.Log("Unity 登录成功.LoginSuccessCallBack  userTocken == " + array[0] + "           openId==" + array[1]);
+            string[] parts = tockenandopenid.Split('|');
+            GameConfig.userTocken = parts[0];
+            GameConfig.openId = parts[1];
+            Debug.Log("Unity 登录成功.LoginSuccessCallBack  userTocken == " + parts[0] + "           openId==" + parts[1]);
         }
     }
 
@@ -311,13 +309,13 @@ public class SDKMgr : MonoBehaviour
                 string text = request.downloadHandler.text;
                 Debug.Log("getAccessToken   text == " + text);
                 Dictionary<string, object> dictionary = Jsontext.ReadeData(text) as Dictionary<string, object>;
-                string text2 = JsonParseUtil.TryGetString(dictionary, "access_token");
-                string text3 = JsonParseUtil.TryGetString(dictionary, "refresh_token");
-                string text4 = JsonParseUtil.TryGetString(dictionary, "openid");
-                Debug.Log("getAccessToken   access_token == " + text2);
-                Debug.Log("getAccessToken   refresh_token == " + text3);
-                Debug.Log("getAccessToken   openid == " + text4);
-                StartCoroutine(InvalidTocken(text2, text4, text3));
+                string access_token = JsonParseUtil.TryGetString(dictionary, "access_token");
+                string refresh_token = JsonParseUtil.TryGetString(dictionary, "refresh_token");
+                string openid = JsonParseUtil.TryGetString(dictionary, "openid");
+                Debug.Log("getAccessToken   access_token == " + access_token);
+                Debug.Log("getAccessToken   refresh_token == " + refresh_token);
+                Debug.Log("getAccessToken   openid == " + openid);
+                StartCoroutine(InvalidTocken(access_token, openid, refresh_token));
             }
         }
     }
@@ -337,9 +335,9 @@ public class SDKMgr : MonoBehaviour
             {
                 string text = request.downloadHandler.text;
                 Debug.Log("InvalidTocken   text == " + text);
-                int num = JsonParseUtil.TryGetInt(Jsontext.ReadeData(text) as Dictionary<string, object>, "errcode");
-                Debug.Log("微信登录.校验Token.InvalidTocken   errcode == " + num);
-                if (num != 0)
+                int errcode = JsonParseUtil.TryGetInt(Jsontext.ReadeData(text) as Dictionary<string, object>, "errcode");
+                Debug.Log("微信登录.校验Token.InvalidTocken   errcode == " + errcode);
+                if (errcode != 0)
                 {
                     StartCoroutine(getRefreshTocken(refresh_token));
                     yield break;
@@ -366,15 +364,15 @@ public class SDKMgr : MonoBehaviour
                 string text = request.downloadHandler.text;
                 Debug.Log("getRefreshTocken   text == " + text);
                 Dictionary<string, object> dictionary = Jsontext.ReadeData(text) as Dictionary<string, object>;
-                string text2 = JsonParseUtil.TryGetString(dictionary, "access_token");
-                string text3 = JsonParseUtil.TryGetString(dictionary, "refresh_token");
-                string text4 = JsonParseUtil.TryGetString(dictionary, "openid");
-                string tockenandopenid = text2 + "|" + text4;
-                Debug.Log("getRefreshTocken   access_token == " + text2);
-                Debug.Log("getRefreshTocken   refresh_token == " + text3);
-                Debug.Log("getRefreshTocken   openid == " + text4);
+                string access_token = JsonParseUtil.TryGetString(dictionary, "access_token");
+                string new_refresh_token = JsonParseUtil.TryGetString(dictionary, "refresh_token");
+                string openid = JsonParseUtil.TryGetString(dictionary, "openid");
+                string tockenandopenid = access_token + "|" + openid;
+                Debug.Log("getRefreshTocken   access_token == " + access_token);
+                Debug.Log("getRefreshTocken   refresh_token == " + new_refresh_token);
+                Debug.Log("getRefreshTocken   openid == " + openid);
                 Debug.Log("getRefreshTocken   str == " + tockenandopenid);
-                if (!string.IsNullOrEmpty(text2))
+                if (!string.IsNullOrEmpty(access_token))
                 {
                     LoginSuccessCallBack(tockenandopenid);
                 }
@@ -399,10 +397,10 @@ public class SDKMgr : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(downloadInfo))
         {
-            string[] array = downloadInfo.Split('|');
-            float.Parse(array[0]);
-            float.Parse(array[1]);
-            float.Parse(array[2]);
+            string[] parts = downloadInfo.Split('|');
+            float.Parse(parts[0]);
+            float.Parse(parts[1]);
+            float.Parse(parts[2]);
         }
     }
 
@@ -432,9 +430,9 @@ public class SDKMgr : MonoBehaviour
 
     public void PayCallBack(string errcode)
     {
-        int num = int.Parse(errcode);
+        int code = int.Parse(errcode);
         Debug.Log("Sdk消息.PayCallBack PAY code = " + errcode);
-        switch (num)
+        switch (code)
         {
             case -2:
                 break;
@@ -452,11 +450,11 @@ public class SDKMgr : MonoBehaviour
             Debug.Log("Unity Receive NotchCallBack :" + deviceInfo);
             if (deviceInfo.Contains("|"))
             {
-                string[] array = deviceInfo.Split('|');
-                if (array.Length != 0)
+                string[] parts = deviceInfo.Split('|');
+                if (parts.Length != 0)
                 {
-                    isLiuhaiDevice = bool.Parse(array[0]);
-                    liuhaiWidth = float.Parse(array[1]);
+                    isLiuhaiDevice = bool.Parse(parts[0]);
+                    liuhaiWidth = float.Parse(parts[1]);
                 }
             }
             else
@@ -478,26 +476,26 @@ public class SDKMgr : MonoBehaviour
 
     public void onRequestPermissionsResult(string requestCode0)
     {
-        int num = -1;
+        int requestCode = -1;
         try
         {
-            num = int.Parse(requestCode0.Trim());
+            requestCode = int.Parse(requestCode0.Trim());
         }
         catch (Exception ex)
         {
             Debug.LogErrorFormat("获取权限信息错误....{0}...{1}", ex.Message, ex.StackTrace);
         }
-        if (num != -1)
+        if (requestCode != -1)
         {
-            if (onRequestPermissionsResultCallbackDic.ContainsKey(num))
+            if (onRequestPermissionsResultCallbackDic.ContainsKey(requestCode))
             {
                 try
                 {
-                    onRequestPermissionsResultCallbackDic[num]();
+                    onRequestPermissionsResultCallbackDic[requestCode]();
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    Debug.LogErrorFormat("权限_处理失败....{0}...{1}", ex2.Message, ex2.StackTrace);
+                    Debug.LogErrorFormat("权限_处理失败....{0}...{1}", ex.Message, ex.StackTrace);
                 }
             }
             else
@@ -587,35 +585,35 @@ public class SDKMgr : MonoBehaviour
                 }
 
                 iosDeviceInfo.Clear();
-                string[] array = info.Split(new string[1] { "\n" }, StringSplitOptions.None);
-                for (int i = 0; i < array.Length; i++)
+                string[] lines = info.Split(new string[] { "\n" }, StringSplitOptions.None);
+                for (int i = 0; i < lines.Length; i++)
                 {
-                    int num = array[i].IndexOf('=');
-                    if (num > 0)
+                    int pos = lines[i].IndexOf('=');
+                    if (pos > 0)
                     {
-                        string text = array[i].Substring(0, num);
-                        string text2 = array[i].Substring(num + 1, array[i].Length - num - 1);
-                        Debug.Log("dddd SDKMgr key == " + text + "    value == " + text2);
-                        if (!iosDeviceInfo.ContainsKey(text))
+                        string key = lines[i].Substring(0, pos);
+                        string value = lines[i].Substring(pos + 1, lines[i].Length - pos - 1);
+                        Debug.Log("dddd SDKMgr key == " + key + "    value == " + value);
+                        if (!iosDeviceInfo.ContainsKey(key))
                         {
-                            iosDeviceInfo.Add(text, text2);
+                            iosDeviceInfo.Add(key, value);
                         }
                         else
                         {
-                            iosDeviceInfo[text] = text2;
+                            iosDeviceInfo[key] = value;
                         }
                     }
                 }
 
                 if (iosDeviceInfo != null && iosDeviceInfo.Count > 0)
                 {
-                    string text3 = "";
+                    string deviceStr = "";
                     foreach (string key in iosDeviceInfo.Keys)
                     {
-                        text3 = text3 + key + "=" + iosDeviceInfo[key] + "&";
+                        deviceStr = deviceStr + key + "=" + iosDeviceInfo[key] + "&";
                     }
 
-                    iosDeviceStr = text3;
+                    iosDeviceStr = deviceStr;
                 }
             }
             catch (Exception ex)
@@ -634,17 +632,17 @@ public class SDKMgr : MonoBehaviour
         if (!string.IsNullOrEmpty(startupParam))
         {
             Debug.LogError("-------YYYYYYY-----SetFromBoxParam：   " + startupParam);
-            string[] array = startupParam.Split(new string[1] { "|" }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (string text in array)
+            string[] pairs = startupParam.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string pair in pairs)
             {
-                string[] array2 = text.Split(new string[1] { "=" }, StringSplitOptions.RemoveEmptyEntries);
-                if (array2.Length == 2 && array2[0].ToLower() == "frombox")
+                string[] keyValue = pair.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
+                if (keyValue.Length == 2 && keyValue[0].ToLower() == "frombox")
                 {
-                    GameMain.fromBoxStartup = ((array2[1] == "true") ? true : false);
+                    GameMain.fromBoxStartup = keyValue[1] == "true";
                 }
-                else if (array2.Length == 2 && array2[0].ToLower() == "channel")
+                else if (keyValue.Length == 2 && keyValue[0].ToLower() == "channel")
                 {
-                    GameMain.boxChannelCode = array2[1];
+                    GameMain.boxChannelCode = keyValue[1];
                 }
             }
 
