@@ -1,10 +1,9 @@
-using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 [RequireComponent(typeof(RectTransform))]
-public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, IDragHandler, IEndDragHandler
+public class DragItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
 	[SerializeField]
 	public string flag;
@@ -34,25 +33,25 @@ public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, I
 
 	private void Start()
 	{
-		parentTrans = base.transform.parent;
+		parentTrans = transform.parent;
 		thisRt = GetComponent<RectTransform>();
 	}
 
 	public static void addReceiver(UnityAction<DragItem> dragReceiver)
 	{
-		dragReceivers = (UnityAction<DragItem>)Delegate.Combine(dragReceivers, dragReceiver);
+		dragReceivers += dragReceiver;
 	}
 
 	public static void removeReceiver(UnityAction<DragItem> dragReceiver)
 	{
-		dragReceivers = (UnityAction<DragItem>)Delegate.Remove(dragReceivers, dragReceiver);
+		dragReceivers -= dragReceiver;
 	}
 
 	public void findParentRectTrans()
 	{
-		for (Transform transform = base.transform.parent; transform != null; transform = transform.parent)
+		for (Transform parent = transform.parent; parent != null; parent = parent.parent)
 		{
-			parentRectTrans = transform.GetComponent<RectTransform>();
+			parentRectTrans = parent.GetComponent<RectTransform>();
 			if (parentRectTrans != null)
 			{
 				break;
@@ -67,12 +66,12 @@ public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, I
 			return;
 		}
 		dragging = true;
-		for (Transform transform = base.transform.parent; transform != null; transform = transform.parent)
+		for (Transform parent = transform.parent; parent != null; parent = parent.parent)
 		{
-			CSUIBase component = transform.GetComponent<CSUIBase>();
-			if ((bool)component)
+			CSUIBase uiBase = parent.GetComponent<CSUIBase>();
+			if (uiBase)
 			{
-				fromUIName = component.name;
+				fromUIName = uiBase.name;
 				break;
 			}
 		}
@@ -113,7 +112,7 @@ public class DragItem : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, I
 	{
 		if (RectTransformUtility.ScreenPointToWorldPointInRectangle(thisRt, endPos, GameMain.uiCamera, out var worldPoint))
 		{
-			base.transform.position = worldPoint;
+			transform.position = worldPoint;
 		}
 	}
 

@@ -16,35 +16,35 @@ public class DragReceiver : MonoBehaviour
 		{
 			return;
 		}
-		RectTransform component = GetComponent<RectTransform>();
-		if (RectTransformUtility.ScreenPointToLocalPointInRectangle(component, dragItem.endPos, GameMain.uiCamera, out var localPoint) && component.rect.Contains(localPoint))
+		RectTransform rectTransform = GetComponent<RectTransform>();
+		if (RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, dragItem.endPos, GameMain.uiCamera, out var localPoint) && rectTransform.rect.Contains(localPoint))
 		{
-			CSLuaComponent component2 = GetComponent<CSLuaComponent>();
-			if (!component2)
+			CSLuaComponent luaComponent = GetComponent<CSLuaComponent>();
+			if (!luaComponent)
 			{
 				return;
 			}
-			Transform transform = base.transform.parent;
-			for (; transform != null; transform = transform.parent)
+			Transform parent = transform.parent;
+			for (; parent != null; parent = parent.parent)
 			{
-				CSUIBase component3 = transform.GetComponent<CSUIBase>();
-				if ((bool)component3)
+				CSUIBase uiBase = parent.GetComponent<CSUIBase>();
+				if (uiBase)
 				{
-					dragItem.toUIName = component3.name;
+					dragItem.toUIName = uiBase.name;
 					break;
 				}
 			}
-			if (transform != null && transform.gameObject.activeInHierarchy)
+			if (parent != null && parent.gameObject.activeInHierarchy)
 			{
 				dragItem.hasReceiver = true;
 			}
 			try
 			{
-				component2.DragReveive(dragItem);
+				luaComponent.DragReveive(dragItem);
 			}
-			catch (Exception message)
+			catch (Exception e)
 			{
-				Debug.LogError(message);
+				Debug.LogError(e);
 			}
 		}
 	}
