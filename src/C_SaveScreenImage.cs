@@ -13,7 +13,7 @@ public class C_SaveScreenImage : MonoBehaviour {
     {
         if(Input.GetMouseButtonDown(0))
         {
-            StartCoroutine(I_mmm());
+            StartCoroutine(SaveScreenImage());
         }
     }
 
@@ -22,7 +22,7 @@ public class C_SaveScreenImage : MonoBehaviour {
     /// Saves a timestamped JPEG into persistentDataPath/image on every left click. The file name
     /// has one-second resolution, so several clicks in the same second write to the same name.
     /// </summary>
-    IEnumerator I_mmm()
+    IEnumerator SaveScreenImage()
     {
         yield return new WaitForSeconds(0.0f);
         System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/image");

@@ -6,10 +6,10 @@ public class DestoryAfter : MonoBehaviour
     {
         Tick.AddCallback(delegate
         {
-            if ((bool)this)
+            if (this)
             {
-                Object.DestroyImmediate(base.gameObject);
+                Object.DestroyImmediate(gameObject);
             }
-        }, 5f, 1u, useUnscaledTime: true);
+        }, 5f, 1, useUnscaledTime: true);
     }
 }

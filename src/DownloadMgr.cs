@@ -10,8 +10,8 @@ public class DownloadMgr : Singleton<DownloadMgr>
     {
         if (uiObject == null)
         {
-            GameObject original = Resources.Load("Prefab/DownloadUI") as GameObject;
-            uiObject = Object.Instantiate(original) as GameObject;
+            GameObject prefab = Resources.Load("Prefab/DownloadUI") as GameObject;
+            uiObject = Object.Instantiate(prefab) as GameObject;
             Transform parent = GameObject.Find("UIRoot").transform;
             uiObject.transform.SetParent(parent, worldPositionStays: false);
             uiObject.transform.localPosition = Vector3.zero;

@@ -15,9 +15,9 @@ public class DownloadUI
 
     public void SetDownloadGosState()
     {
-        if ((bool)FillImg)
+        if (FillImg)
         {
-            FillImg.gameObject.SetActive(value: true);
+            FillImg.gameObject.SetActive(true);
         }
         SetDownloadApkProgress(0f, 0f, 0f);
     }
@@ -25,11 +25,11 @@ public class DownloadUI
     public void SetDownloadApkProgress(float current, float max, float progress)
     {
         Debug.Log("当前下载进度显示为：current ==" + current + "   max == " + max + "  progress == " + progress);
-        if ((bool)FillImg)
+        if (FillImg)
         {
             FillImg.fillAmount = progress;
         }
-        if ((bool)ProgressText)
+        if (ProgressText)
         {
             ProgressText.text = string.Format("正在下载  {0}M/{1}M  {2}%", (current / 1000000f).ToString("0.00"), (max / 1000000f).ToString("0.00"), (progress * 100f).ToString("0.00"));
         }
