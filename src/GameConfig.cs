@@ -218,15 +218,15 @@ public class GameConfig
 	/// </summary>
 	public static void loadConfig()
 	{
-		const string lang = "/config.txt";
+		const string configFile = "/config.txt";
 
-        SLog.info("config.txt path=" + lang);
+        SLog.info("config.txt path=" + configFile);
 		
 		//初始化
 		fillLanguage();
 		
 		//读取配置表
-		var bytes = ResourceManager.FindResource(lang);
+		var bytes = ResourceManager.FindResource(configFile);
 		if (bytes != null)
 		{
 			// Both CRLF and LF line endings are accepted, and blank lines are dropped. A line like

@@ -124,7 +124,7 @@ public class MapCreateMgr : MonoBehaviour
 
     Texture2D[] texture2Ds = new Texture2D[24];
     Dictionary<int, Texture2D> textureDic = new Dictionary<int, Texture2D>();
-    int[] array2 = new int[24];
+    int[] mapTexArray = new int[24];
     Texture2D blackTex
     {
         get
@@ -977,17 +977,16 @@ public class MapCreateMgr : MonoBehaviour
 
         coreIndex0 = coreX + coreY * rowCount;
         int t1 = 0;
-        var temarray = array2;
         for (int i = -2; i < 2; i++)
         {
             for (int j = -2; j < 4; j++)
             {
-                temarray[t1] = j + i * rowCount + coreIndex0;
+                mapTexArray[t1] = j + i * rowCount + coreIndex0;
                 t1++;
             }
         }
 
-        return temarray;
+        return mapTexArray;
     }
     # region Gizmos
     private void OnDrawGizmos()

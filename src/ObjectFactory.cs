@@ -126,8 +126,7 @@ public class ObjectFactory : MonoBehaviour
         // spread the loading cost. After that the whole skill pool is hidden.
         foreach (long key in prefabNames.Keys)
         {
-            float tmpIndex = index;
-            index = tmpIndex + 1;
+            index++;
             string str = prefabNames[key];
             GameObject objEffect =  Spawn(str, PoolResType.Effect).gameObject;
             objEffect.SetActive(false);
