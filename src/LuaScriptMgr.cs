@@ -886,7 +886,7 @@ return register,
 
 	#endregion
 
-	#region Game side: OnBundleLoaded, SendEventToLua, the per-frame calls (the start issue)
+	#region Game side: OnBundleLoaded, SendEventToLua, the per-frame calls
 
 	// Lua globals looked up after Main.lua ran; null when Main.lua does not define them.
 	public static LuaFunction LuaError;

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Lynx;
 using Xunit;
 
-/// <summary>Jobs 14, 16-19: sound, the light panel, drag and drop, the update download and the SDK bridge.</summary>
+/// <summary>Sound, the light panel, drag and drop, the update download and the SDK bridge.</summary>
 public class DeviceAndUiTests
 {
 	// Servers of config.txt where nothing listens.

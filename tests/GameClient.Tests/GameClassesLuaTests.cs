@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 21: the game's classes driven from Lua scripts through their wraps, as the game's scripts do.
+// The game's classes driven from Lua scripts through their wraps, as the game's scripts do.
 public class GameClassesLuaTests
 {
 	static LuaState NewLua(string script)

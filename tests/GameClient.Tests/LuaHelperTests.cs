@@ -10,7 +10,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 22: LuaHelper from Lua scripts through LuaHelperWrap, as the game's scripts call it.
+// LuaHelper from Lua scripts through LuaHelperWrap, as the game's scripts call it.
 public class LuaHelperTests
 {
 	/// <summary>A fresh scene, client state and bound Lua state, without GameMain.</summary>

@@ -12,7 +12,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 8-13 and 15: files, assets, sprites, optional downloads, shop images, pools and the map.</summary>
+/// <summary>Files, assets, sprites, optional downloads, shop images, pools and the map.</summary>
 public class ResourcesAndMapTests : IDisposable
 {
 	public void Dispose()

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 23: the scroll views driven by Lua scripts through the wraps, as the game's scripts use them.
+// The scroll views driven by Lua scripts through the wraps, as the game's scripts use them.
 public class ScrollViewTests
 {
 	static void NewScene()
