@@ -312,18 +312,18 @@ public class ObjectFactoryWrap
 		ObjectFactory obj = (ObjectFactory)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ObjectFactory");
 		PathologicalGames.SpawnPool SourcePool = (PathologicalGames.SpawnPool)LuaScriptMgr.GetUnityObject(L, 2, typeof(PathologicalGames.SpawnPool));
 		string newPrefabName = LuaScriptMgr.GetLuaString(L, 3);
-		int num = (int)LuaScriptMgr.GetNumber(L, 4);
-		bool limitInstances = LuaScriptMgr.GetBoolean(L, 5);
-		int limitAmount = (int)LuaScriptMgr.GetNumber(L, 6);
-		int cullAbove = (int)LuaScriptMgr.GetNumber(L, 7);
-		int cullDelay = (int)LuaScriptMgr.GetNumber(L, 8);
-		bool cullDespawned = LuaScriptMgr.GetBoolean(L, 9);
-		int cullAmount = (int)LuaScriptMgr.GetNumber(L, 10);
-		float cullDespawnedTime = (float)LuaScriptMgr.GetNumber(L, 11);
-		int num2 = (int)LuaScriptMgr.GetNumber(L, 12);
-		bool sample = LuaScriptMgr.GetBoolean(L, 13);
-		bool skillprefab = LuaScriptMgr.GetBoolean(L, 14);
-		obj.CreatePrefabPoolNew(SourcePool, newPrefabName, num, limitInstances, limitAmount, cullAbove, cullDelay, cullDespawned, cullAmount, cullDespawnedTime, num2, sample, skillprefab);
+		int preloadAmount = (int)LuaScriptMgr.GetNumber(L, 4);
+		bool cullDespawned = LuaScriptMgr.GetBoolean(L, 5);
+		int cullAbove = (int)LuaScriptMgr.GetNumber(L, 6);
+		int cullDelay = (int)LuaScriptMgr.GetNumber(L, 7);
+		int limitAmount = (int)LuaScriptMgr.GetNumber(L, 8);
+		bool limitFIFO = LuaScriptMgr.GetBoolean(L, 9);
+		int preloadFrames = (int)LuaScriptMgr.GetNumber(L, 10);
+		float preloadDelay = (float)LuaScriptMgr.GetNumber(L, 11);
+		int cullMaxPerPass = (int)LuaScriptMgr.GetNumber(L, 12);
+		bool preloadTime = LuaScriptMgr.GetBoolean(L, 13);
+		bool limitInstances = LuaScriptMgr.GetBoolean(L, 14);
+		obj.CreatePrefabPoolNew(SourcePool, newPrefabName, preloadAmount, cullDespawned, cullAbove, cullDelay, limitAmount, limitFIFO, preloadFrames, preloadDelay, cullMaxPerPass, preloadTime, limitInstances);
 		return 0;
 	}
 
@@ -332,20 +332,20 @@ public class ObjectFactoryWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 14);
 		ObjectFactory obj = (ObjectFactory)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ObjectFactory");
-		string prefabName = LuaScriptMgr.GetLuaString(L, 2);
-		string poolName = LuaScriptMgr.GetLuaString(L, 3);
-		int num = (int)LuaScriptMgr.GetNumber(L, 4);
-		bool limitInstances = LuaScriptMgr.GetBoolean(L, 5);
-		int limitAmount = (int)LuaScriptMgr.GetNumber(L, 6);
-		int cullAbove = (int)LuaScriptMgr.GetNumber(L, 7);
-		int cullDelay = (int)LuaScriptMgr.GetNumber(L, 8);
-		bool cullDespawned = LuaScriptMgr.GetBoolean(L, 9);
-		int cullAmount = (int)LuaScriptMgr.GetNumber(L, 10);
-		float cullDespawnedTime = (float)LuaScriptMgr.GetNumber(L, 11);
-		int num2 = (int)LuaScriptMgr.GetNumber(L, 12);
-		bool sample = LuaScriptMgr.GetBoolean(L, 13);
-		bool skillprefab = LuaScriptMgr.GetBoolean(L, 14);
-		UnityEngine.Transform o = obj.SpawnNew(prefabName, poolName, num, limitInstances, limitAmount, cullAbove, cullDelay, cullDespawned, cullAmount, cullDespawnedTime, num2, sample, skillprefab);
+		string poolName = LuaScriptMgr.GetLuaString(L, 2);
+		string prefabName = LuaScriptMgr.GetLuaString(L, 3);
+		int preloadAmount = (int)LuaScriptMgr.GetNumber(L, 4);
+		bool cullDespawned = LuaScriptMgr.GetBoolean(L, 5);
+		int cullAbove = (int)LuaScriptMgr.GetNumber(L, 6);
+		int cullDelay = (int)LuaScriptMgr.GetNumber(L, 7);
+		int limitAmount = (int)LuaScriptMgr.GetNumber(L, 8);
+		bool limitFIFO = LuaScriptMgr.GetBoolean(L, 9);
+		int preloadFrames = (int)LuaScriptMgr.GetNumber(L, 10);
+		float preloadDelay = (float)LuaScriptMgr.GetNumber(L, 11);
+		int cullMaxPerPass = (int)LuaScriptMgr.GetNumber(L, 12);
+		bool preloadTime = LuaScriptMgr.GetBoolean(L, 13);
+		bool limitInstances = LuaScriptMgr.GetBoolean(L, 14);
+		UnityEngine.Transform o = obj.SpawnNew(poolName, prefabName, preloadAmount, cullDespawned, cullAbove, cullDelay, limitAmount, limitFIFO, preloadFrames, preloadDelay, cullMaxPerPass, preloadTime, limitInstances);
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
@@ -400,8 +400,8 @@ public class ObjectFactoryWrap
 		// Any number is cast to PoolResType with no range check, and a fraction is truncated
 		// first.
 		PoolResType type = (PoolResType)LuaScriptMgr.GetNumber(L, 3);
-		int pattern = (int)LuaScriptMgr.GetNumber(L, 4);
-		UnityEngine.Transform o = obj.Spawn(path, type, pattern);
+		int preloadAmount = (int)LuaScriptMgr.GetNumber(L, 4);
+		UnityEngine.Transform o = obj.Spawn(path, type, preloadAmount);
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
