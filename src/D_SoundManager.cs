@@ -239,12 +239,12 @@ public class D_SoundManager : MonoBehaviour {
     /// </summary>
     /// <param name="audioEffectName">声音名字</param>
     /// <param name="point">播放位置</param>
-    public void PlayPointEffect(string audioEffectName, Vector3 point,float i = 1f)
+    public void PlayPointEffect(string audioEffectName, Vector3 point,float volume = 1f)
     {
         if (mSoundDictionary.ContainsKey(audioEffectName))
         {
             // Plays on a temporary object at the point; it cannot be stopped through this manager.
-            AudioSource.PlayClipAtPoint(mSoundDictionary[audioEffectName], point, i);
+            AudioSource.PlayClipAtPoint(mSoundDictionary[audioEffectName], point, volume);
         }
     }
 

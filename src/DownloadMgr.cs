@@ -11,7 +11,7 @@ public class DownloadMgr : Singleton<DownloadMgr>
         if (uiObject == null)
         {
             GameObject prefab = Resources.Load("Prefab/DownloadUI") as GameObject;
-            uiObject = Object.Instantiate(prefab) as GameObject;
+            uiObject = Object.Instantiate(prefab);
             Transform parent = GameObject.Find("UIRoot").transform;
             uiObject.transform.SetParent(parent, worldPositionStays: false);
             uiObject.transform.localPosition = Vector3.zero;

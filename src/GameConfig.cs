@@ -501,7 +501,7 @@ public class GameConfig
 			}
 			while (i < str.Length)
 			{
-				t = (ushort)chs[i];
+				t = chs[i];
 				if (t >= '0' && t <= '9')
 				{
 					v *= 10;
@@ -522,7 +522,7 @@ public class GameConfig
 		{
 			for (var i = 0; i < chs.Length; i++)
 			{
-				t = (ushort)chs[i];
+				t = chs[i];
 				if (t >= '0' && t <= '9')
 				{
 					v <<= 4;

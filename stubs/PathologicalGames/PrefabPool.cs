@@ -80,7 +80,7 @@ namespace PathologicalGames
 
 		private Transform NewInstance()
 		{
-			var go = (GameObject)Object.Instantiate(prefab.gameObject, spawnPool.group);
+			var go = Object.Instantiate(prefab.gameObject, spawnPool.group);
 			go.SetActive(false);
 			return go.transform;
 		}
